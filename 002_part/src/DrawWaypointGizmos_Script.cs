@@ -1,0 +1,33 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class DrawWaypointGizmos_Script : MonoBehaviour
+{
+	private Vector3 lastWayPoint;
+
+	public virtual void Start()
+	{
+		this.lastWayPoint = gameObject.transform.position;
+	}
+
+	public virtual void OnDrawGizmos()
+	{
+		// The list includes this object's own Transform first, so the first line starts at the
+		// parent.
+		Component[] componentsInChildren = gameObject.GetComponentsInChildren(typeof(Transform));
+		Component[] array = componentsInChildren;
+		int i = 0;
+		int length = array.Length;
+		for (; i < length; i++)
+		{
+			Transform child = (Transform)array[i];
+			Gizmos.DrawSphere(child.position, 0.2f);
+			Gizmos.color = Color.white;
+			// lastWayPoint is never reset between calls, so each redraw begins its line from the
+			// last child of the previous pass.
+			Gizmos.DrawLine(this.lastWayPoint, child.position);
+			this.lastWayPoint = child.position;
+		}
+	}
+}

@@ -1,0 +1,55 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class ForViberate : MonoBehaviour
+{
+	public bool che;
+
+	public bool check;
+
+	public Vector3 player;
+
+	public Ray ray1;
+
+	[NonSerialized]
+	public static RaycastHit hit1;
+
+	public virtual void Start()
+	{
+		check = true;
+		che = true;
+	}
+
+	public virtual void CheckTrue()
+	{
+		check = true;
+	}
+
+	public virtual void Update()
+	{
+		Vector3 vector = transform.TransformDirection(Vector3.forward);
+		// hit1 still holds the previous frame's hit here, because the raycast below overwrites it.
+		// So the 1 unit distance test uses the last frame's hit point. hit1 is static and shared
+		// by every instance.
+		Vector3 lhs = hit1.point - transform.position;
+		Vector3 rhs = Vector3.Reflect(lhs, hit1.normal);
+		Debug.DrawLine(transform.position, hit1.point, Color.green);
+		Debug.DrawRay(hit1.point, rhs, Color.red);
+		if (Physics.Raycast(transform.position, vector, out hit1, 50f) && hit1.collider.tag == "fence" && !(lhs.magnitude >= 1f) && !GameObject.Find("ArcherPlayer").animation.IsPlaying("shoot"))
+		{
+			Handheld.Vibrate();
+		}
+		// Turns 5 degrees per frame, sweeping a full circle every 72 frames.
+		transform.Rotate(0f, 5f, 0f);
+	}
+
+	public virtual void cheTrue()
+	{
+		che = true;
+	}
+
+	public virtual void Main()
+	{
+	}
+}
