@@ -33,9 +33,9 @@ public class healthbar : MonoBehaviour {
 
 	public virtual void  Update () {
 	
-	// Screen position is tracked only for SelectionMenuControl.count 4 to 6; for other values left
+	// Screen position is tracked only for MainMenu.count 4 to 6; for other values left
 	// and top keep earlier values.
-	if(SelectionMenuControl.count==4 || SelectionMenuControl.count==5 || SelectionMenuControl.count==6) {
+	if(MainMenu.count==4 || MainMenu.count==5 || MainMenu.count==6) {
 	GameObject	 go = (GameObject)gameObject;
 	target=go;
 	Vector3 blood = target.transform.position + new Vector3(0, target.transform.lossyScale.y, 0);

@@ -1,0 +1,7 @@
+/// <summary>
+/// The states of moveaway: walking calm, or running scared.
+/// </summary>
+public enum AIStatus {
+	idle,
+	Scared
+}

@@ -1,0 +1,235 @@
+// The host's part of the engine: builds the scenes as their scene files would hold them (the
+// objects, components and inspector values, with blank placeholder art) and hands them to
+// Application.LoadLevel through Host.SceneBuilder.
+using System;
+using System.Reflection;
+using UnityEngine;
+
+public static class Scenes
+{
+	public static void Register () { Host.SceneBuilder = Build; }
+
+	public static void Build (int level)
+	{
+		if (level == 0) Menu(); else Level(level);
+	}
+
+	// A new object with its components, under a parent.
+	public static GameObject Make (string name, Transform parent, params Type[] components)
+	{
+		var g = new GameObject(name);
+		if (parent != null) g.transform.parent = parent;
+		foreach (Type t in components) g.AddComponent(t);
+		return g;
+	}
+
+	public static GameObject Make (string name, Vector3 position, Transform parent, params Type[] components)
+	{
+		GameObject g = Make(name, parent, components);
+		g.transform.localPosition = position;
+		return g;
+	}
+
+	// The art and sound that the inspector would hold: a blank placeholder, named as the field,
+	// for each texture, sound, clip and skin that is not set.
+	public static T Fill<T> (T c) where T : Component
+	{
+		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+		{
+			if (f.GetValue(c) != null) continue;
+			if (f.FieldType == typeof(Texture) || f.FieldType == typeof(Texture2D)) f.SetValue(c, new Texture2D(1, 1) { name = f.Name });
+			else if (f.FieldType == typeof(AudioClip)) f.SetValue(c, new AudioClip(f.Name));
+			else if (f.FieldType == typeof(AnimationClip)) f.SetValue(c, new AnimationClip(f.Name, 1f));
+			else if (f.FieldType == typeof(GUISkin)) f.SetValue(c, new GUISkin(20));
+		}
+		return c;
+	}
+
+	// An Animation holding clips by name, each a second long unless given as "name:length".
+	public static Animation Clips (GameObject g, params string[] clips)
+	{
+		Animation a = g.GetComponent<Animation>() ?? g.AddComponent<Animation>();
+		foreach (string c in clips)
+		{
+			string[] p = c.Split(':');
+			a.AddClip(new AnimationClip(p[0], p.Length > 1 ? float.Parse(p[1], System.Globalization.CultureInfo.InvariantCulture) : 1f), p[0]);
+		}
+		return a;
+	}
+
+	static void ClipsOf (Animation a, Component c)
+	{
+		foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+			if (f.FieldType == typeof(AnimationClip) && f.GetValue(c) != null && a[((AnimationClip)f.GetValue(c)).name] == null)
+				a.AddClip((AnimationClip)f.GetValue(c), ((AnimationClip)f.GetValue(c)).name);
+	}
+
+	static GUITexture Gui (string name, Rect inset, params Type[] more)
+	{
+		GameObject g = Make(name, null, typeof(GUITexture));
+		foreach (Type t in more) g.AddComponent(t);
+		GUITexture tex = g.guiTexture;
+		tex.texture = new Texture2D(1, 1) { name = name };
+		tex.pixelInset = inset;
+		return tex;
+	}
+
+	/// <summary>Scene 1 (practice) and 2 to 6 (levels 1 to 5): the archer, its HUD and the level's animals.</summary>
+	public static void Level (int level)
+	{
+		// The archer: the player object moves and turns; its camera pivot carries the camera;
+		// the archer model holds the bow, the quiver with twelve arrows and the hand.
+		GameObject player = Make("Player", null, typeof(CharacterController), typeof(PlayerRelativeControl));
+		player.tag = "Player";
+		GameObject pivot = Make("CameraPivot", new Vector3(0, 1.5f, 0), player.transform);
+		GameObject cam = Make("Main Camera", pivot.transform, typeof(Camera), typeof(AudioSource));
+		cam.tag = "MainCamera";
+		GameObject archerParent = Make("ArcherParent", player.transform);
+		GameObject archer = Make("ArcherPlayer", archerParent.transform);
+		GameObject hand = Make("Bip01 R Hand", new Vector3(0.3f, 1.4f, 0.3f), archer.transform);
+		GameObject bowHolder = Make("BowHolder", new Vector3(0.2f, 1.4f, 0.6f), archer.transform);
+		GameObject bow = Make("bow", bowHolder.transform);
+		GameObject str = Make("bowStringHand", bowHolder.transform, typeof(stickTo));
+		str.GetComponent<stickTo>().hand = hand.transform;
+		GameObject quiver = Make("quiver", new Vector3(0, 1.3f, -0.2f), archer.transform);
+		var arrows = new Transform[12];
+		for (int i = 0; i < 12; i++)
+		{
+			GameObject arrow = Make("arrow" + i, new Vector3(0.02f * i, 0, 0), quiver.transform, typeof(projectile));
+			arrow.tag = "arrow" + i;
+			Make("ArrowCloseUp", arrow.transform, typeof(Camera)).SetActive(false);
+			arrows[i] = arrow.transform;
+		}
+		GameObject sword = Make("sword", archer.transform);
+		Make("RayPoint", new Vector3(0, 1.4f, 0.5f), archer.transform);
+		GameObject horse = Make("Horse", new Vector3(3, 0, 0), null);
+		GameObject saddle = Make("horseSaddle", horse.transform, typeof(MeshRenderer));
+		Make("horseSaddle", saddle.transform, typeof(MeshRenderer));
+		Make("Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1".Split('/')[0], horse.transform);
+		Transform spine = horse.transform.Find("Bip01");
+		foreach (string n in new[] { "Bip01 Pelvis", "Bip01 Spine", "Bip01 Spine1" }) spine = Make(n, spine).transform;
+
+		GUITexture move = Gui("MoveJoystick", new Rect(0, 0, Screen.width * 0.3f, Screen.height * 0.5f), typeof(Joystick));
+		GUITexture turn = Gui("RotateJoystick", new Rect(Screen.width * 0.35f, Screen.height * 0.05f, Screen.width * 0.4f, Screen.height * 0.5f), typeof(Joystick));
+		GameObject round = Make("roundTex", null, typeof(GUITexture));
+		GUITexture fire = Gui("FireButton", new Rect(0, 0, 100, 100), typeof(FireButton), typeof(AudioSource));
+		GameObject flash = Make("muzzelFlash", null);
+
+		var prc = Fill(player.GetComponent<PlayerRelativeControl>());
+		prc.moveJoystick = move.GetComponent<Joystick>();
+		prc.rotateJoystick = turn.GetComponent<Joystick>();
+		prc.Fire_Button = fire.GetComponent<FireButton>();
+		prc.cameraPivot = pivot.transform;
+		prc.cameraPivotParent = archerParent.transform;
+		prc.archer = archer.transform;
+		prc.mainCamera = cam;
+		prc.sword = sword; prc.bow = bow; prc.quiver = quiver;
+		prc.horse = horse.transform;
+		prc.forwardSpeed = 4; prc.backwardSpeed = 3; prc.sidestepSpeed = 3;
+		prc.idlePlayerAnim.name = "idle";
+
+		var fb = Fill(fire.GetComponent<FireButton>());
+		fb.tempStandingAnim = new AnimationClip("shoot", 2f);
+		fb.arrows = arrows;
+		fb.quiver = quiver.transform; fb.rightHand = hand.transform; fb.bow = bow.transform; fb.sword = sword.transform;
+		fb.archer = archer.transform; fb.horse = horse.transform;
+		fb.MainCamera = cam; fb.touchpad = turn.gameObject; fb.joystick = move.gameObject; fb.muzzelFlash = flash;
+		fb.prefebBlood = Host.Prefab(Make("Blood", null));
+		fb.zoomScript = cam.AddComponent<ZoomCamera>();
+
+		Animation anim = Clips(archer, "die1", "die2", "idle");
+		ClipsOf(anim, prc);
+		ClipsOf(anim, fb);
+		fb.animcheck = anim;
+		Animation saddleAnim = Clips(saddle);
+		ClipsOf(saddleAnim, prc);
+		ClipsOf(saddleAnim, fb);
+
+		// The HUD: the level's intro overlays, the grey screen and the controller of the screens.
+		GameObject gc = Make("GameController", null, typeof(GameController), typeof(AudioSource));
+		var g = Fill(gc.GetComponent<GameController>());
+		g.Player = player.transform;
+		g.oneText = Gui("Intro1", new Rect(0, 0, Screen.width, Screen.height));
+		g.twoText = Gui("Intro2", new Rect(0, 0, Screen.width, Screen.height));
+		g.threeText = Gui("Intro3", new Rect(0, 0, Screen.width, Screen.height));
+		g.fourText = Gui("Intro4", new Rect(0, 0, Screen.width, Screen.height));
+		g.fiveText = Gui("Intro5", new Rect(0, 0, Screen.width, Screen.height));
+		g.texBGGray = Gui("GrayScreen", new Rect(0, 0, Screen.width, Screen.height));
+		g.texBGGray.enabled = false;
+		g.joystick = move.gameObject; g.touchpad = turn.gameObject; g.roundTex = round; g.fireButton = fire.gameObject;
+		g.playerRagdoll = Make("PlayerRagdoll", null);
+		g.playerRagdoll.SetActive(false);
+		g.BarterCam = Make("BarterCam", null, typeof(Camera));
+		g.BarterCam.SetActive(false);
+
+		if (level == 2 || level == 3) Stags();
+	}
+
+	// An animal as its prefab holds it: tag, collider, clips and scripts.
+	public static GameObject Animal (string name, string tag, params Type[] scripts)
+	{
+		GameObject a = Make(name, null, typeof(CharacterController));
+		a.tag = tag;
+		var cc = a.GetComponent<CharacterController>();
+		cc.height = 3; cc.radius = 1; cc.center = new Vector3(0, 1.5f, 0);
+		Clips(a, "idle1", "walk", "run", "death:1.5", "idle");
+		foreach (Type t in scripts) a.AddComponent(t);
+		return Host.Prefab(a);
+	}
+
+	public static GameObject Stag (int slot, Transform waypoints)
+	{
+		Type flee = Type.GetType("hitMoveDestIns" + slot + ", Assembly-CSharp");
+		GameObject s = Animal("StagPrefab" + slot, "Stag" + slot, typeof(PatrolBehaviornew), typeof(moveaway), flee);
+		s.GetComponent<PatrolBehaviornew>().waypoints = waypoints;
+		s.GetComponent<PatrolBehaviornew>().speed = 0.5f;
+		s.GetComponent<moveaway>().patrolB = s.GetComponent<PatrolBehaviornew>();
+		return s;
+	}
+
+	// Levels 1 and 2: newController spawns two rabbits and five stags at their points; the
+	// boundary removes a fleeing stag.
+	static void Stags ()
+	{
+		GameObject c = Make("Controller", null, typeof(newController), typeof(destroyAnimals));
+		var n = c.GetComponent<newController>();
+		var points = new Transform[5];
+		for (int i = 0; i < 5; i++)
+		{
+			float angle = (i - 2) * 30f;
+			points[i] = Make("stag" + (i + 1) + "T", Quaternion.Euler(0, angle, 0) * new Vector3(0, 0, 14), null).transform;
+		}
+		n.stag1T = points[0]; n.stag2T = points[1]; n.stag3T = points[2]; n.stag4T = points[3]; n.stag5T = points[4];
+		GameObject path = Make("Waypoints", new Vector3(0, 0, 30), null);
+		Make("wp1", new Vector3(-20, 0, 0), path.transform);
+		Make("wp2", new Vector3(20, 0, 0), path.transform);
+		n.stag1 = Stag(1, path.transform); n.stag2 = Stag(2, path.transform); n.stag3 = Stag(3, path.transform);
+		n.stag4 = Stag(4, path.transform); n.stag5 = Stag(5, path.transform);
+		n.rabbit1 = Animal("RABBIT1", "RABBIT1");
+		n.rabbit2 = Animal("RABBIT2", "RABBIT2");
+		GameObject boundary = Make("Boundary", new Vector3(0, 0, 60), null, typeof(BoxCollider), typeof(destroyAnimals));
+		boundary.GetComponent<BoxCollider>().size = new Vector3(200, 10, 2);
+	}
+
+	/// <summary>Scene 0, the main menu.</summary>
+	public static void Menu ()
+	{
+		GameObject m = Make("MainMenu", null, typeof(MainMenu), typeof(AudioSource));
+		Fill(m.GetComponent<MainMenu>());
+		GameObject cam = Make("Main Camera", null, typeof(Camera));
+		cam.tag = "MainCamera";
+	}
+
+	/// <summary>Turns the player until the bow's aim ray points at the target, as the rotate stick would.</summary>
+	public static void Aim (Transform target)
+	{
+		Transform player = GameObject.FindGameObjectWithTag("Player").transform;
+		for (int i = 0; i < 4; i++)
+		{
+			Ray ray = Camera.main.ViewportPointToRay(new Vector3(0.46666f, 0.505f, 0));
+			Vector3 to = target.position + Vector3.up * 1.5f - ray.origin;
+			float want = Mathf.Atan2(to.x, to.z) * Mathf.Rad2Deg, have = Mathf.Atan2(ray.direction.x, ray.direction.z) * Mathf.Rad2Deg;
+			player.Rotate(0, want - have, 0, Space.World);
+		}
+	}
+}
