@@ -448,7 +448,7 @@ public class FireButton : MonoBehaviour {
 								// When the shot is cancelled early, before 15% of the draw, an
 								// arrow already in the hand is put back at the quiver pose saved
 								// when it was taken.
-								if(arrows[currentArrow].parent.name == "Bip01 R Hand")
+								if(currentArrow < arrows.Length && arrows[currentArrow].parent.name == "Bip01 R Hand")
 									if(GameObject.Find("ArcherPlayer").animation.IsPlaying("shoot"))
 										if( ! (GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].normalizedTime >= 0.15f))
 								{
@@ -509,7 +509,7 @@ public class FireButton : MonoBehaviour {
 									fireSelected = false;
 									fireClicked = false;
 									isShooting = false;
-									if(arrows[currentArrow].parent.name == "Bip01 R Hand")
+									if(currentArrow < arrows.Length && arrows[currentArrow].parent.name == "Bip01 R Hand")
 										if(GameObject.Find("ArcherPlayer").animation.IsPlaying("shoot"))
 										{
 											if( ! (GameObject.Find("ArcherPlayer").animation[tempStandingAnim.name].normalizedTime >= 0.15f))
@@ -567,6 +567,67 @@ public class FireButton : MonoBehaviour {
 		isHitOne = false;
 	}
 	
+}
+
+
+ /// <summary>
+ /// Runs 0.02 s after a release: the animal under the aim ray (hit1) takes the shot, with its
+ /// death sound and blood at the hit point; a miss does nothing. A stag loses one of its slot's
+ /// health and dies at 0; a rabbit, a seagull or a wolf dies at once.
+ /// </summary>
+ public void checkHit ()
+{
+	if(hit1.collider == null)
+		return;
+	GameObject animal = hit1.collider.gameObject;
+	AudioClip deathSound = null;
+	if(animal.tag == "Stag1" || animal.tag == "Stag2" || animal.tag == "Stag3" || animal.tag == "Stag4" || animal.tag == "Stag5")
+	{
+		hit = hit1;
+		Stagbool = true;
+		Invoke("StagboolFunc", 0.1f);
+		int health;
+		if(animal.tag == "Stag1")
+			health = --staghealth1;
+		else if(animal.tag == "Stag2")
+			health = --staghealth2;
+		else if(animal.tag == "Stag3")
+			health = --staghealth3;
+		else if(animal.tag == "Stag4")
+			health = --staghealth4;
+		else
+			health = --staghealth5;
+		if(health == 0)
+		{
+			animal.animation.Play("death", PlayMode.StopAll);
+			noOfDeath++;
+			noOfStags++;
+			deathSound = DeerDeathSound;
+		}
+	}
+	else if(animal.name.StartsWith("RABBIT"))
+	{
+		animal.animation.Play("death", PlayMode.StopAll);
+		noOfRabbits++;
+		deathSound = rabbitDeath;
+	}
+	else if(animal.name.StartsWith("SEAGULL"))
+	{
+		animal.animation.Play("inAirDeathGoToFall", PlayMode.StopAll);
+		noOfDeathSG++;
+		deathSound = seagullDeathSound;
+	}
+	else if(animal.name.StartsWith("STANDARD_WOLF"))
+	{
+		animal.animation.Play("death", PlayMode.StopAll);
+		deathSound = wolfdeathsound;
+	}
+	else
+		return;
+	if(deathSound != null && PlayerPrefs.GetString("MusicOn") == "True")
+		audio.PlayOneShot(deathSound, 1);
+	GameObject blood = (GameObject)Instantiate(prefebBlood, hit1.point, Quaternion.identity);
+	transformBlood = blood.transform;
 }
 
 
@@ -656,6 +717,9 @@ public class FireButton : MonoBehaviour {
  /// </summary>
  public void AttackWithBowNoHorse ()
 {
+	// The empty quiver waits for lastArrow.
+	if(currentArrow >= arrows.Length)
+		return;
 	
 	
 	if(! GameObject.Find("ArcherPlayer").animation.IsPlaying("shoot")
@@ -803,8 +867,10 @@ public class FireButton : MonoBehaviour {
 					
 						arrowGrabbed = false;
 					}
-						// With currentArrow equal to arrows.Length after the last shot, this index
-						// is out of range until lastArrow resets it.
+						// With currentArrow equal to arrows.Length after the last shot, the quiver
+						// is empty until lastArrow resets it.
+						if(currentArrow >= arrows.Length)
+							return;
 						arrows[currentArrow].parent = quiver;
 						arrows[currentArrow].localPosition = arrowsQuiverPosition[currentArrow];
 						var temp4 =  arrowsQuiverRotation[currentArrow];
