@@ -207,8 +207,8 @@ public static class Scenes
 		n.stag4 = Stag(4, path.transform); n.stag5 = Stag(5, path.transform);
 		n.rabbit1 = Animal("RABBIT1", "RABBIT1");
 		n.rabbit2 = Animal("RABBIT2", "RABBIT2");
-		GameObject boundary = Make("Boundary", new Vector3(0, 0, 60), null, typeof(BoxCollider), typeof(destroyAnimals));
-		boundary.GetComponent<BoxCollider>().size = new Vector3(200, 10, 2);
+		GameObject boundary = Make("Boundary", new Vector3(-30, 0, 0), null, typeof(BoxCollider), typeof(destroyAnimals));
+		boundary.GetComponent<BoxCollider>().size = new Vector3(2, 10, 200);
 	}
 
 	/// <summary>Scene 0, the main menu.</summary>

@@ -7,8 +7,9 @@ public class HuntingTests : Play
 	// Standing idle, the archer draws until the shot pauses at full draw.
 	static void FullDraw ()
 	{
-		for (int i = 0; i < 600 && FireButton.SS4Cam != 0; i++) Host.Step(1);
-		Assert.Equal(0, FireButton.SS4Cam);
+		Animation archer = GameObject.Find("ArcherPlayer").animation;
+		for (int i = 0; i < 600 && !(archer.IsPlaying("shoot") && archer["shoot"].speed == 0); i++) Host.Step(1);
+		Assert.Equal(0, archer["shoot"].speed);
 	}
 
 	static void Shoot (Transform target = null)
@@ -47,5 +48,24 @@ public class HuntingTests : Play
 		for (int i = 0; i < 12; i++) Shoot();
 		Assert.Equal("", string.Join("\n", Debug.logs.Where(l => l.StartsWith("Exception")).Distinct()));
 		Assert.All(Enumerable.Range(0, 12), i => Assert.Equal("quiver", GameObject.Find("arrow" + i).transform.parent.name));
+	}
+
+	[Fact]
+	public void TwoHitsKillAStagThatFleesAfterTheFirst ()
+	{
+		StartLevel(1);
+		Transform stag = GameObject.Find("StagPrefab2(Clone)").transform;
+		Shoot(stag);
+		Assert.Equal(1, FireButton.staghealth2);
+		Assert.Equal(0, FireButton.noOfDeath);
+		Assert.False(stag.GetComponent<PatrolBehaviornew>().enabled);
+		Assert.False(stag.GetComponent<moveaway>().enabled);
+		Assert.True(stag.animation.IsPlaying("run"));
+		float facing = GameObject.Find("Player").transform.eulerAngles.y - 90;
+		Assert.Equal(Mathf.Repeat(facing, 360), stag.eulerAngles.y, 1);
+		Shoot(stag);
+		Assert.Equal(1, FireButton.noOfDeath);
+		Assert.Equal(1, FireButton.noOfStags);
+		Assert.Contains("DeerDeathSound", AudioSource.played);
 	}
 }

@@ -356,8 +356,6 @@ namespace UnityEngine
 			var map = new Dictionary<object, object>();
 			GameObject copy = CopyTree(original, null, map);
 			copy.name = original.name + "(Clone)";
-			copy.transform.position = position;
-			copy.transform.rotation = rotation;
 			Func<object, object> remap = null;
 			remap = v =>
 			{
@@ -374,6 +372,8 @@ namespace UnityEngine
 			};
 			foreach (var pair in new List<KeyValuePair<object, object>>(map))
 				if (pair.Key is Component) ((Component)pair.Key).CopyTo((Component)pair.Value, remap);
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
 			if (Host.inFrame)
 				foreach (Component c in copy.GetComponentsInChildren(typeof(Component)))
 					if (c.gameObject.activeInHierarchy) Host.Awaken(c);
