@@ -23,6 +23,8 @@ public abstract class Play
 	// Loads a level as the menu does, and dismisses its intro with OK.
 	protected static void StartLevel (int count)
 	{
+		// The menu writes MusicOn "True" on the first start.
+		PlayerPrefs.SetString("MusicOn", "True");
 		MainMenu.count = count;
 		Application.LoadLevel(count + 1);
 		Host.Run(3.1f);
