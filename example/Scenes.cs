@@ -163,6 +163,76 @@ public static class Scenes
 		g.BarterCam.SetActive(false);
 
 		if (level == 2 || level == 3) Stags();
+		if (level == 4) Snow();
+		if (level == 5) Seagulls();
+		if (level == 6) Survival();
+	}
+
+	// Sets each Transform field named in turn to a new point, in a row ahead of the archer.
+	static void Points (Component c, params string[] names)
+	{
+		for (int i = 0; i < names.Length; i++)
+			c.GetType().GetField(names[i]).SetValue(c, Make(names[i], new Vector3(-15 + 3 * i, 0, 20), null).transform);
+	}
+
+	static void Prefabs (Component c, Func<string, GameObject> make, params string[] fieldsAndNames)
+	{
+		foreach (string fn in fieldsAndNames)
+		{
+			string[] p = fn.Split('=');
+			c.GetType().GetField(p[0]).SetValue(c, make(p[1]));
+		}
+	}
+
+	// Level 3, snow: wolves, bears and quivers at their points.
+	static void Snow ()
+	{
+		var s = Make("SnowLevel", null, typeof(snowLevelControl)).GetComponent<snowLevelControl>();
+		Points(s, "wolf1T", "wolf2T", "wolf3T", "wolf4T", "wolf5T", "wolf6T", "wolf11T", "bear11T", "quiver11T", "wolf22T", "bear22T", "quiver22T");
+		Prefabs(s, n => Animal(n, "Wolf"), "wolf1=STANDARD_WOLF1", "wolf2=STANDARD_WOLF2", "wolf3=STANDARD_WOLF3", "wolf4=STANDARD_WOLF4", "wolf5=STANDARD_WOLF5", "wolf6=STANDARD_WOLF6", "wolf11=STANDARD_WOLF7");
+		Prefabs(s, n => Animal(n, "Bear"), "bear11=BEAR1", "bear22=BEAR2");
+		s.quiver11 = Quiver();
+	}
+
+	public static GameObject Quiver ()
+	{
+		GameObject q = Make("QuiverPickup", null, typeof(BoxCollider), typeof(quiverScript));
+		q.tag = "Quiver";
+		q.GetComponent<BoxCollider>().isTrigger = true;
+		q.GetComponent<quiverScript>().particleEffect = Host.Prefab(Make("Sparkle", null));
+		return Host.Prefab(q);
+	}
+
+	// Level 4: six seagulls that patrol, flee and come back after their death.
+	static void Seagulls ()
+	{
+		var c = Make("SeagullController", null, typeof(newControllerSeagull)).GetComponent<newControllerSeagull>();
+		Points(c, "seagull1T", "seagull2T", "seagull3T", "seagull4T", "start1T", "start2T", "start3T", "start4T", "start5T", "start6T");
+		GameObject path = Make("SeagullWaypoints", new Vector3(0, 0, 40), null);
+		Make("wp1", new Vector3(-10, 0, 0), path.transform);
+		Make("wp2", new Vector3(10, 0, 0), path.transform);
+		Prefabs(c, n => Seagull(n, path.transform), "seagull1=SEAGULL1", "seagull2=SEAGULL2", "seagull3=SEAGULL3", "seagull4=SEAGULL4", "seagull5=SEAGULL5", "seagull6=SEAGULL6");
+	}
+
+	public static GameObject Seagull (string name, Transform waypoints)
+	{
+		GameObject g = Animal(name, "Seagull", typeof(PatrolBehavior), typeof(MoveAwaySeagul), typeof(PatrolMoveToggle));
+		Clips(g, "fly", "inAirDeathGoToFall:2", "idle2");
+		g.GetComponent<PatrolBehavior>().waypoints = waypoints;
+		g.GetComponent<MoveAwaySeagul>().patrolB = g.GetComponent<PatrolBehavior>();
+		g.GetComponent<PatrolMoveToggle>().patrolB = g.GetComponent<PatrolBehavior>();
+		g.GetComponent<PatrolMoveToggle>().moveSeagull = g.GetComponent<MoveAwaySeagul>();
+		return g;
+	}
+
+	// Level 5, survival: stags, rabbits and wolves that come back after their death.
+	static void Survival ()
+	{
+		var c = Make("LevelFive", null, typeof(levelFiveController)).GetComponent<levelFiveController>();
+		Points(c, "Point1", "Point2", "Point3", "Point4", "Point5", "Point6", "Point7", "Point8", "Point9", "Point10", "Point11", "Point12");
+		c.Stag1 = Animal("StagPrefab6", "Stag1"); c.Stag2 = Animal("StagPrefab7", "Stag2"); c.Stag3 = Animal("StagPrefab8", "Stag3");
+		Prefabs(c, n => Animal(n, "Rabbit"), "rabbit1=RABBIT3", "rabbit2=RABBIT4", "rabbit3=RABBIT5", "rabbit4=RABBIT6", "rabbit5=RABBIT7");
+		Prefabs(c, n => Animal(n, "Wolf"), "wolf1=STANDARD_WOLF4", "wolf2=STANDARD_WOLF5", "wolf3=STANDARD_WOLF6", "wolf4=STANDARD_WOLF7");
 	}
 
 	// An animal as its prefab holds it: tag, collider, clips and scripts.

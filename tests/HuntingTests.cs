@@ -68,4 +68,123 @@ public class HuntingTests : Play
 		Assert.Equal(1, FireButton.noOfStags);
 		Assert.Contains("DeerDeathSound", AudioSource.played);
 	}
+
+	static void Practice ()
+	{
+		MainMenu.Practice = true;
+		Application.LoadLevel(1);
+		Host.Step(2);
+	}
+
+	static Transform Spawned (string name) { return GameObject.Find(name + "(Clone)").transform; }
+
+	[Fact]
+	public void LongShotShowsCloseUpInSlowMotionUntilFlyDeactive ()
+	{
+		Practice();
+		Scenes.Make("Rock", new Vector3(0, 0, 60), null, typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(10, 10, 2);
+		GameObject closeUp = GameObject.Find("arrow0").transform.GetChild(0).gameObject;
+		FullDraw();
+		Tap(KeyCode.T);
+		Assert.True(FireButton.hit1.distance >= 35);
+		Assert.Equal(0.05f, Time.timeScale);
+		Assert.True(closeUp.activeSelf);
+		Assert.True(GameController.iscrossbars);
+		Host.Run(1.5f);
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(closeUp.activeSelf);
+	}
+
+	[Fact]
+	public void YKeyPlaysShotBackwardsUntilItsStart ()
+	{
+		Practice();
+		FullDraw();
+		Tap(KeyCode.T);
+		Tap(KeyCode.Y);
+		AnimationState shoot = GameObject.Find("ArcherPlayer").animation["shoot"];
+		Assert.Equal(-1, shoot.speed);
+		Assert.Equal(-1, FireButton.SS4Cam);
+		Host.Run(2f);
+		Assert.Equal(1, shoot.speed);
+		Assert.Equal(1, FireButton.SS4Cam);
+		Assert.False(FireButton.control);
+	}
+
+	[Fact]
+	public void SniperViewMovesCameraAndShotLeavesItForTwoAndAHalfSeconds ()
+	{
+		Practice();
+		Click(new Rect(Screen.width * 0.85f, Screen.height * 0.45f, Screen.width * 0.11f, Screen.width * 0.11f));
+		Assert.True(GameController.isSnipper);
+		Host.Step(1);
+		Assert.Equal(new Vector3(0.385f, 0.42f, -0.1f), GameObject.Find("Main Camera").transform.localPosition);
+		FullDraw();
+		Tap(KeyCode.T);
+		Host.Run(0.2f);
+		Assert.False(GameController.isSnipper);
+		Host.Run(2.5f);
+		Assert.True(GameController.isSnipper);
+	}
+
+	[Fact]
+	public void FleeingStagAtBoundaryIsRemovedAndRespawned ()
+	{
+		StartLevel(1);
+		Transform stag = Spawned("StagPrefab2");
+		Shoot(stag);
+		Assert.True(destroyAnimals.isStag22);
+		stag.position = new Vector3(-28.5f, 0, 5);
+		Host.Step(3);
+		Assert.True(stag == null);
+		Assert.True(Vector3.Distance(GameObject.Find("stag2T").transform.position, Spawned("StagPrefab2").position) < 0.1f);
+	}
+
+	[Fact]
+	public void RabbitDeathGivesFourArrowsAndANewRabbitOncePerFiveSeconds ()
+	{
+		StartLevel(1);
+		FireButton.Playerhealth = 5;
+		Shoot(Spawned("RABBIT1"));
+		Assert.Equal(1, FireButton.noOfRabbits);
+		Assert.Equal(8, FireButton.Playerhealth);
+		Assert.Equal(2, GameObject.FindGameObjectsWithTag("RABBIT1").Length);
+		Assert.False(Find<newController>("Controller").israbbit);
+		Host.Run(5f);
+		Assert.True(Find<newController>("Controller").israbbit);
+	}
+
+	[Fact]
+	public void DeadSeagullComesBackAtItsPointAfterEightSeconds ()
+	{
+		StartLevel(4);
+		Shoot(Spawned("SEAGULL1"));
+		Assert.Equal(1, FireButton.noOfDeathSG);
+		Host.Run(6.5f);
+		Assert.Single(GameObject.FindGameObjectsWithTag("Seagull"), g => g.name == "SEAGULL1(Clone)");
+		Host.Run(1f);
+		Assert.Equal(2, System.Array.FindAll(GameObject.FindGameObjectsWithTag("Seagull"), g => g.name == "SEAGULL1(Clone)").Length);
+	}
+
+	[Fact]
+	public void DeadWolfOfLevelFiveComesBackAfterFifteenSeconds ()
+	{
+		StartLevel(5);
+		Shoot(Spawned("STANDARD_WOLF4"));
+		Assert.Contains("wolfdeathsound", AudioSource.played);
+		Host.Run(13.5f);
+		Assert.Single(GameObject.FindGameObjectsWithTag("Wolf"), g => g.name == "STANDARD_WOLF4(Clone)");
+		Host.Run(1f);
+		Assert.Equal(2, System.Array.FindAll(GameObject.FindGameObjectsWithTag("Wolf"), g => g.name == "STANDARD_WOLF4(Clone)").Length);
+	}
+
+	[Fact]
+	public void SnowLevelSpawnsWolvesBearsAndQuiversAtTheirPoints ()
+	{
+		StartLevel(3);
+		Assert.Equal(8, GameObject.FindGameObjectsWithTag("Wolf").Length);
+		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Bear").Length);
+		Assert.Equal(GameObject.Find("bear22T").transform.position, Spawned("BEAR2").position);
+		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Quiver").Length);
+	}
 }
