@@ -187,4 +187,105 @@ public class HuntingTests : Play
 		Assert.Equal(GameObject.Find("bear22T").transform.position, Spawned("BEAR2").position);
 		Assert.Equal(2, GameObject.FindGameObjectsWithTag("Quiver").Length);
 	}
+
+	[Fact]
+	public void QuiverRefillsInLevelThreeAndAddsOneInLevelFive ()
+	{
+		StartLevel(3);
+		FireButton.Playerhealth = 3;
+		Transform quiver = GameObject.FindGameObjectWithTag("Quiver").transform;
+		quiver.position = GameObject.Find("Player").transform.position;
+		Host.Step(2);
+		Assert.Equal(12, FireButton.Playerhealth);
+		Assert.True(quiver == null);
+		Assert.NotNull(GameObject.Find("Sparkle(Clone)"));
+
+		MainMenu.count = 5;
+		FireButton.Playerhealth = 12;
+		FireButton.ArrowCheck = false;
+		quiver = GameObject.FindGameObjectWithTag("Quiver").transform;
+		quiver.position = GameObject.Find("Player").transform.position;
+		Host.Step(2);
+		Assert.Equal(13, FireButton.Playerhealth);
+		Assert.True(FireButton.ArrowCheck && FireButton.isArrowFunc);
+		Assert.Null(GameObject.FindGameObjectWithTag("Quiver"));
+	}
+
+	[Fact]
+	public void DogWithinFourUnitsCompletesTheMission ()
+	{
+		StartLevel(1);
+		GameObject dog = Scenes.Make("Dog", new Vector3(0, 0, 6), null, typeof(dogFindScript));
+		Host.Run(2f);
+		Assert.False(GameController.missionComplete);
+		dog.transform.position = new Vector3(0, 0, 3);
+		Host.Run(1.4f);
+		Assert.False(GameController.missionComplete);
+		Host.Run(0.2f);
+		Assert.True(GameController.missionComplete);
+	}
+
+	[Fact]
+	public void TwoStagsOrTenSeagullsCompleteTheMissionFiveSecondsLater ()
+	{
+		StartLevel(1);
+		FireButton.noOfDeath = 2;
+		Host.Run(4.9f);
+		Assert.False(GameController.missionComplete);
+		Host.Run(0.2f);
+		Assert.True(GameController.missionComplete);
+		Assert.Contains(GUI.drawn, d => d.StartsWith("Texture missionCom "));
+
+		StartLevel(4);
+		FireButton.noOfDeathSG = 10;
+		Host.Run(5.1f);
+		Assert.True(GameController.missionComplete);
+	}
+
+	[Fact]
+	public void GetHitSettingTurnsTheHitAnimalOnThePlayer ()
+	{
+		StartLevel(1);
+		GameObject wolf = Scenes.Make("Wolf", new Vector3(0, 0, 12), null, typeof(BoxCollider), typeof(PatrolBehaviornew), typeof(PatrolToplayer), typeof(wolfAI));
+		wolf.GetComponent<BoxCollider>().size = new Vector3(2, 6, 2);
+		wolf.GetComponent<PatrolToplayer>().enabled = false;
+		wolf.GetComponent<wolfAI>().enabled = false;
+		wolf.GetComponent<wolfAI>().attackAnim = Scenes.Clips(wolf, "attack")["attack"].clip;
+		Host.Step(2);
+		Assert.Equal("Wolf", FireButton.hit1.collider.name);
+		FireButton.isHitOne = true;
+		Find<FireButton>("FireButton").getHitSetting();
+		Assert.False(wolf.GetComponent<PatrolBehaviornew>().enabled);
+		Host.Run(2f);
+		Assert.True(wolf.transform.position.z < 8);
+		Assert.True(wolf.animation.IsPlaying("attack"));
+		Assert.False(FireButton.isHitOne);
+	}
+
+	[Fact]
+	public void MainCameraBringsBackTheViewAndTimeAndExcitesStagsForTenSeconds ()
+	{
+		StartLevel(1);
+		GameObject cam = GameObject.Find("Main Camera");
+		cam.SetActive(false);
+		Time.timeScale = 0.05f;
+		Find<FireButton>("FireButton").maincamera();
+		Assert.True(cam.activeSelf);
+		Assert.Equal(1, Time.timeScale);
+		Assert.True(FireButton.stagExcited);
+		Host.Run(10.1f);
+		Assert.False(FireButton.stagExcited);
+	}
+
+	[Fact]
+	public void MountedShotReleasesAnArrowFromTheHorse ()
+	{
+		StartLevel(1);
+		var fire = Find<FireButton>("FireButton");
+		Transform arrow = GameObject.Find("arrow0").transform;
+		for (int i = 0; i < 200 && Time.timeScale > 0; i++) { fire.AttackWithBowWithHorse(); Host.Step(1); }
+		Assert.True(GameObject.Find("horseSaddle").animation.IsPlaying("HorseAttackWithBowAnim"));
+		Assert.Equal(0, Time.timeScale);
+		Assert.Null(arrow.parent);
+	}
 }

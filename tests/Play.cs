@@ -29,6 +29,8 @@ public abstract class Play
 		Application.LoadLevel(count + 1);
 		Host.Run(3.1f);
 		Click(new Rect(Screen.width * 0.78f, Screen.height * 0.73f, Screen.width * 0.1f, Screen.width * 0.1f));
+		// The fire button comes back 0.05 s after time runs again.
+		Host.Run(0.1f);
 	}
 
 	protected static void Click (Rect r)
