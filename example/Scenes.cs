@@ -285,9 +285,13 @@ public static class Scenes
 	public static void Menu ()
 	{
 		GameObject m = Make("MainMenu", null, typeof(MainMenu), typeof(AudioSource));
-		Fill(m.GetComponent<MainMenu>());
+		var menu = Fill(m.GetComponent<MainMenu>());
 		GameObject cam = Make("Main Camera", null, typeof(Camera));
 		cam.tag = "MainCamera";
+		menu.staticCAM = cam;
+		GameObject[] cams = new GameObject[5];
+		for (int i = 0; i < 5; i++) { cams[i] = Make("LS" + (i + 1) + "CAM", null, typeof(Camera)); cams[i].SetActive(false); }
+		menu.LS1CAM = cams[0]; menu.LS2CAM = cams[1]; menu.LS3CAM = cams[2]; menu.LS4CAM = cams[3]; menu.LS5CAM = cams[4];
 	}
 
 	/// <summary>Turns the player until the bow's aim ray points at the target, as the rotate stick would.</summary>

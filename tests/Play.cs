@@ -33,10 +33,11 @@ public abstract class Play
 		Host.Run(0.1f);
 	}
 
+	// A tap on a button, and the frame that draws what it opened.
 	protected static void Click (Rect r)
 	{
 		Host.Click(r.center.x, r.center.y);
-		Host.Step(1);
+		Host.Step(2);
 	}
 
 	protected static void Tap (KeyCode key)

@@ -154,6 +154,7 @@ public class MainMenu:MonoBehaviour
 		// Static fields keep their values across scene loads, so the counter and blink flags are
 		// reset each time the menu opens.
 		count = 1;
+		LoadMyResources();
 		// The hunt button starts blinking 4.2 s after the menu opens. From then on hunttrue and
 		// huntfalse call each other every 0.5 s.
 		Invoke ("hunttrue", 4.2f);
@@ -284,6 +285,101 @@ public class MainMenu:MonoBehaviour
 		else if (Input.touchCount <= 0)
 			rectPractice = rectPracticeNormal;
 		
+	}
+	public virtual void OnGUI ()
+	{
+		HoverControl();
+		
+		if (isQuit) {
+			// The quit dialog: Yes quits, No closes it.
+			GUI.DrawTexture (new Rect (Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.6f, Screen.height * 0.6f), texDialogue);
+			if (GUI.Button (rectYes, texQuit, mySkin.customStyles [0])) {
+				ButtonSound ();
+				Application.Quit ();
+			}
+			if (GUI.Button (rectNo, texCancel, mySkin.customStyles [0])) {
+				ButtonSound ();
+				isQuit = false;
+			}
+			return;
+		}
+		
+		if (isCtrl) {
+			// The sensitivity slider, as in GameController's settings: 50 to 250, closed by Done.
+			GUI.DrawTexture (new Rect (Screen.width * 0.2f, Screen.height * 0, Screen.width * 0.6f, Screen.height * 0.8f), texCtrl);
+			GUI.DrawTexture (new Rect (Screen.width * 0.3f, Screen.height * 0.4f, Screen.width * 0.4f, Screen.width * 0.035f), controlText);
+			GUI.DrawTexture (new Rect (Screen.width * 0.72f, Screen.height * 0.512f, Screen.width * 0.04f, Screen.width * 0.04f), plusText);
+			GUI.DrawTexture (new Rect (Screen.width * 0.22f, Screen.height * 0.54f, Screen.width * 0.04f, Screen.width * 0.01f), minusText);
+			PlayerRelativeControl.hSliderValue = GUI.HorizontalSlider (new Rect (Screen.width * 0.28f, Screen.height * 0.535f, Screen.width * 0.45f, Screen.width * 0.04f), PlayerRelativeControl.hSliderValue, 50f, 250f, mySkin.horizontalSlider, mySkin.horizontalSliderThumb);
+			if (GUI.Button (rectDone, "", mySkin.customStyles [10])) {
+				ButtonSound ();
+				isCtrl = false;
+			}
+			return;
+		}
+		
+		if (Levels) {
+			// The level list: level n is open when n is 1 or LEVELn is "true"; a chain covers a
+			// locked one. Enter plays the chosen level, scene count + 1.
+			GUI.DrawTexture (new Rect (0, 0, Screen.width, Screen.height), levelwindow);
+			Texture[] images = { myImage, myImage2, myImag3, myImag4, myImag5 };
+			GameObject[] cams = { LS1CAM, LS2CAM, LS3CAM, LS4CAM, LS5CAM };
+			for (int n = 1; n <= 5; n++) {
+				Rect rectLevel = new Rect (Screen.width * (0.05f + 0.18f * (n - 1)), Screen.height * 0.3f, Screen.width * 0.16f, Screen.width * 0.16f);
+				bool open = n == 1 || PlayerPrefs.GetString ("LEVEL" + n) == "true";
+				if (GUI.Button (rectLevel, images [n - 1], mySkin.customStyles [0]) && open) {
+					ButtonSound ();
+					count = n;
+					for (int i = 0; i < 5; i++)
+						cams [i].SetActive (i == n - 1);
+				}
+				if (!open)
+					GUI.DrawTexture (rectLevel, chain);
+			}
+			if (GUI.Button (rectEnter, Enterbtn, mySkin.customStyles [0])) {
+				ButtonSound ();
+				Time.timeScale = 1;
+				StartCoroutine (Load ());
+				Application.LoadLevel (count + 1);
+			}
+			if (GUI.Button (rectBackNormal, "", mySkin.customStyles [0])) {
+				ButtonSound ();
+				Levels = false;
+				AdsManager.SharedObject ().ShowBanner ();
+				Time.timeScale = 1;
+			}
+			return;
+		}
+		
+		// The Hunt button blinks with ishunt from the first blink at 4.2 s and opens the level
+		// list, hiding the banner and stopping time.
+		if (otherbuttons) {
+			if (GUI.Button (rectHunt, ishunt ? huntbtn : playBtn, mySkin.customStyles [0])) {
+				ButtonSound ();
+				Levels = true;
+				AdsManager.SharedObject ().HideBanner ();
+				Time.timeScale = 0;
+			}
+			if (GUI.Button (rectSound, PlayerPrefs.GetString ("MusicOn") == "True" ? musicOnText : musicOffText, mySkin.customStyles [0])) {
+				PlayerPrefs.SetString ("MusicOn", PlayerPrefs.GetString ("MusicOn") == "True" ? "False" : "True");
+				PlayerPrefs.Save ();
+				ButtonSound ();
+			}
+			if (GUI.Button (rectCtrl, Stick, mySkin.customStyles [0])) {
+				ButtonSound ();
+				isCtrl = true;
+			}
+			if (GUI.Button (rectPractice, texTryMe, mySkin.customStyles [0])) {
+				ButtonSound ();
+				Practice = true;
+				Application.LoadLevel (1);
+			}
+		}
+	}
+	public virtual void ButtonSound ()
+	{
+		if (PlayerPrefs.GetString ("MusicOn") == "True")
+			audio.PlayOneShot (buttonClick, 2);
 	}
 	public virtual void hunttrue ()
 	{
