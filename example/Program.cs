@@ -1,5 +1,6 @@
-// The start: the host loads level 1 (scene 2), steps its frames with a few inputs (the intro's
-// OK, taps on fire while the archer turns to a stag) and prints what the game draws and logs.
+// The start: the host loads the main menu, goes into level 1 by clicks (hunt, level 1, enter),
+// steps its frames with a few inputs (the intro's OK, taps on fire while the archer turns to a
+// stag) and prints what the game draws and logs.
 using System;
 using System.Linq;
 using UnityEngine;
@@ -10,6 +11,12 @@ public static class Program
 	{
 		Console.WriteLine("== " + when + " (t=" + Time.time.ToString("F2") + ", timeScale " + Time.timeScale + ", arrows " + FireButton.Playerhealth + ", stags dead " + FireButton.noOfDeath + ")");
 		foreach (string d in GUI.drawn) Console.WriteLine("   " + d);
+	}
+
+	static void Click (Rect r)
+	{
+		Host.Click(r.center.x, r.center.y);
+		Host.Step(2);
 	}
 
 	static void Tap (KeyCode key)
@@ -39,14 +46,18 @@ public static class Program
 		System.IO.File.Delete(PlayerPrefs.path);
 		PlayerPrefs.SetString("MusicOn", "True");
 		Scenes.Register();
-		MainMenu.count = 1;
-		Application.LoadLevel(2);
-		Host.Step(2);
-		Show("level 1 starts: the intro fades in");
+		Application.LoadLevel(0);
+		Host.Run(4.3f);
+		Show("the main menu: the hunt button blinks from 4.2 s");
+		MainMenu menu = GameObject.Find("MainMenu").GetComponent<MainMenu>();
+		Click(menu.rectHuntNormal);
+		Show("hunt opens the level list (levels 2 to 5 locked)");
+		Click(new Rect(Screen.width * 0.05f, Screen.height * 0.3f, Screen.width * 0.16f, Screen.width * 0.16f));
+		Click(menu.rectEnterNormal);
+		Show("level 1 chosen, enter loads scene " + Application.loadedLevel + ": the intro fades in");
 		Host.Run(3f);
 		Show("at 3 s time stops and OK shows");
-		Rect ok = new Rect(Screen.width * 0.78f, Screen.height * 0.73f, Screen.width * 0.1f, Screen.width * 0.1f);
-		Host.Click(ok.center.x, ok.center.y);
+		Click(new Rect(Screen.width * 0.78f, Screen.height * 0.73f, Screen.width * 0.1f, Screen.width * 0.1f));
 		Host.Run(1f);
 		Show("after OK: the HUD");
 		Shoot("StagPrefab2(Clone)");

@@ -21,12 +21,12 @@ public abstract class Play
 	}
 
 	// Loads a level as the menu does, and dismisses its intro with OK.
-	protected static void StartLevel (int count)
+	protected static void StartLevel (int count, int scene = -1)
 	{
 		// The menu writes MusicOn "True" on the first start.
 		PlayerPrefs.SetString("MusicOn", "True");
 		MainMenu.count = count;
-		Application.LoadLevel(count + 1);
+		Application.LoadLevel(scene < 0 ? count + 1 : scene);
 		Host.Run(3.1f);
 		Click(new Rect(Screen.width * 0.78f, Screen.height * 0.73f, Screen.width * 0.1f, Screen.width * 0.1f));
 		// The fire button comes back 0.05 s after time runs again.
