@@ -105,9 +105,10 @@ public static class Scenes
 		GameObject horse = Make("Horse", new Vector3(3, 0, 0), null);
 		GameObject saddle = Make("horseSaddle", horse.transform, typeof(MeshRenderer));
 		Make("horseSaddle", saddle.transform, typeof(MeshRenderer));
-		Make("Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1".Split('/')[0], horse.transform);
-		Transform spine = horse.transform.Find("Bip01");
-		foreach (string n in new[] { "Bip01 Pelvis", "Bip01 Spine", "Bip01 Spine1" }) spine = Make(n, spine).transform;
+		Path(horse.transform, "Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1");
+		GameObject feet = Make("Feet", archer.transform);
+		Path(feet.transform, "LeftFoot");
+		Path(feet.transform, "RightFoot");
 
 		GUITexture move = Gui("MoveJoystick", new Rect(0, 0, Screen.width * 0.3f, Screen.height * 0.5f), typeof(Joystick));
 		GUITexture turn = Gui("RotateJoystick", new Rect(Screen.width * 0.35f, Screen.height * 0.05f, Screen.width * 0.4f, Screen.height * 0.5f), typeof(Joystick));
@@ -233,6 +234,44 @@ public static class Scenes
 		c.Stag1 = Animal("StagPrefab6", "Stag1"); c.Stag2 = Animal("StagPrefab7", "Stag2"); c.Stag3 = Animal("StagPrefab8", "Stag3");
 		Prefabs(c, n => Animal(n, "Rabbit"), "rabbit1=RABBIT3", "rabbit2=RABBIT4", "rabbit3=RABBIT5", "rabbit4=RABBIT6", "rabbit5=RABBIT7");
 		Prefabs(c, n => Animal(n, "Wolf"), "wolf1=STANDARD_WOLF4", "wolf2=STANDARD_WOLF5", "wolf3=STANDARD_WOLF6", "wolf4=STANDARD_WOLF7");
+
+		// The barter screens: Barter opens from GameController's button, the others by their flags.
+		GameController g = GameObject.Find("GameController").GetComponent<GameController>();
+		Fill(Make("Barter", null, typeof(Barter)).GetComponent<Barter>()).gameController = g;
+		var nb = Fill(Make("newBarter", null, typeof(newBarter)).GetComponent<newBarter>());
+		nb.gameController = g;
+		int slot = 0;
+		foreach (FieldInfo f in typeof(newBarter).GetFields())
+			if (f.FieldType == typeof(Rect) && (f.Name.EndsWith("Normal") || f.Name.EndsWith("Normal1")))
+			{
+				float x = Screen.width * (f.Name.EndsWith("1") ? 0.65f : 0.1f) + 110 * (slot % 3);
+				f.SetValue(nb, new Rect(x, 250 + 150 * (slot / 3 % 2), 90, 90));
+				typeof(newBarter).GetField(f.Name.Replace("Normal", "Hover")).SetValue(nb, new Rect(x - 10, 240 + 150 * (slot / 3 % 2), 110, 110));
+				slot++;
+			}
+		var th = Fill(Make("TouchHandler", null, typeof(TouchHandler)).GetComponent<TouchHandler>());
+		foreach (FieldInfo f in typeof(TouchHandler).GetFields())
+			if (f.FieldType == typeof(Rect[]))
+				f.SetValue(th, Slots(f.Name.EndsWith("1") ? 0.6f : 0.1f,
+					f.Name.Contains("Stag") ? 200 : f.Name.Contains("Rabbit") ? 300 : f.Name.Contains("Quiver") ? 400 : f.Name.Contains("Water") ? 500 : 600));
+		var thn = Fill(Make("TouchHandlerNew", null, typeof(TouchHandlerNew)).GetComponent<TouchHandlerNew>());
+		thn.rectStagImg = Slots(0.1f, 200);
+		thn.rectStagImg1 = Slots(0.6f, 200);
+	}
+
+	// Ten icon slots in a row at a share of the screen's width, each a little right of the last.
+	static Rect[] Slots (float x, float y)
+	{
+		var r = new Rect[10];
+		for (int i = 0; i < 10; i++) r[i] = new Rect(Screen.width * x + 12 * i, y, 60, 60);
+		return r;
+	}
+
+	// The bones of a rig: each name of the path under the last, made where missing.
+	public static Transform Path (Transform root, string path)
+	{
+		foreach (string n in path.Split('/')) root = root.Find(n) ?? Make(n, root).transform;
+		return root;
 	}
 
 	// An animal as its prefab holds it: tag, collider, clips and scripts.
@@ -254,6 +293,8 @@ public static class Scenes
 		s.GetComponent<PatrolBehaviornew>().waypoints = waypoints;
 		s.GetComponent<PatrolBehaviornew>().speed = 0.5f;
 		s.GetComponent<moveaway>().patrolB = s.GetComponent<PatrolBehaviornew>();
+		Path(s.transform, "STAG_/STAG_ Pelvis/STAG_ Spine/STAG_ L Thigh/STAG_ L Calf/STAG_ L HorseLink/STAG_ L Foot");
+		Path(s.transform, "STAG_/STAG_ Pelvis/STAG_ Spine/STAG_ Spine1/STAG_ Neck/STAG_ L Clavicle/STAG_ L UpperArm/STAG_ L Forearm/STAG_ L Hand");
 		return s;
 	}
 

@@ -442,16 +442,14 @@ if(isBarter){
 ///////////////LABEL
 	GUI.Label(new Rect(SW*0.15f,SH*0.35f,SH*0.05f,SH*0.05f)," "+PlayerPrefs.GetInt("NoOfStagsPlayer"),guiSkin.customStyles[0]);
 	GUI.Label(new Rect(SW*0.71f,SH*0.35f,SH*0.05f,SH*0.05f)," "+PlayerPrefs.GetInt("NoOfStagsVillagers"),guiSkin.customStyles[0]);
-	// Starts at the count itself, so count plus one stag images are drawn and rectStagImg needs at
-	// least count plus one entries.
-	for(var j=PlayerPrefs.GetInt("NoOfStagsPlayer");j>-1;j--){
+	// One image per stag or rabbit, in slots 0 to count - 1, the slots that Update picks from.
+	for(var j=PlayerPrefs.GetInt("NoOfStagsPlayer")-1;j>-1;j--){
 		GUI.DrawTexture(rectStagImg[j],stagImg);
 		}
-	for(var j1=PlayerPrefs.GetInt("NoOfRabbits");j1>-1;j1--){
+	for(var j1=PlayerPrefs.GetInt("NoOfRabbits")-1;j1>-1;j1--){
 		GUI.DrawTexture(rectRabbitImg[j1],RabbitImg);
 		}
-	// Stops above zero, so villager stag slot 0 is never drawn.
-	for(var k=PlayerPrefs.GetInt("NoOfStagsVillagers");k>0;k--){
+	for(var k=PlayerPrefs.GetInt("NoOfStagsVillagers")-1;k>-1;k--){
 		GUI.DrawTexture(rectStagImg1[k],stagImg);
 		}
 		// Fixed at three items, so these arrays need at least three entries.

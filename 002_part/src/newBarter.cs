@@ -450,11 +450,11 @@ public class newBarter : MonoBehaviour
                             if (isHut1)
                                 PlayerPrefs.SetInt("hutOneWaterBottles", noOfWaterBottleVillagers);
                             else if (isHut2)
-                                PlayerPrefs.SetInt("hutOneWaterBottles", noOfWaterBottleVillagers);
+                                PlayerPrefs.SetInt("hutTwoWaterBottles", noOfWaterBottleVillagers);
                             else if (isHut3)
-                                PlayerPrefs.SetInt("hutOneWaterBottles", noOfWaterBottleVillagers);
+                                PlayerPrefs.SetInt("hutThreeWaterBottles", noOfWaterBottleVillagers);
                             else if (isHut4)
-                                PlayerPrefs.SetInt("hutOneWaterBottles", noOfWaterBottleVillagers);
+                                PlayerPrefs.SetInt("hutFourWaterBottles", noOfWaterBottleVillagers);
                             PlayerPrefs.Save();
                         }
                     }
@@ -613,11 +613,11 @@ if (Mcounter ==2)
 									 if (isHut1)
 										 PlayerPrefs.SetInt("hutOneWaterBottles", noOfWaterBottleVillagers);
 									 else if (isHut2)
-										 PlayerPrefs.SetInt("hutOneWaterBottles", noOfWaterBottleVillagers);
+										 PlayerPrefs.SetInt("hutTwoWaterBottles", noOfWaterBottleVillagers);
 									 else if (isHut3)
-										 PlayerPrefs.SetInt("hutOneWaterBottles", noOfWaterBottleVillagers);
+										 PlayerPrefs.SetInt("hutThreeWaterBottles", noOfWaterBottleVillagers);
 									 else if (isHut4)
-										 PlayerPrefs.SetInt("hutOneWaterBottles", noOfWaterBottleVillagers);
+										 PlayerPrefs.SetInt("hutFourWaterBottles", noOfWaterBottleVillagers);
 									 PlayerPrefs.Save();
 									 }
 					  }
