@@ -82,4 +82,126 @@ public class BarterTests : Play
 		Assert.True(GameController.levelFailed);
 		Assert.Contains(GUI.drawn, d => d.StartsWith("Texture TimeOver"));
 	}
+
+	[Fact]
+	public void BarterTradesKillsForQuiversMilkAndWaterAndRestocksLater ()
+	{
+		StartLevel(5);
+		Barter b = Find<Barter>("Barter");
+		Click(Controller.rectBarterNormal);
+		Assert.True(Barter.isBarter);
+		Assert.Equal(0, Time.timeScale);
+		FireButton.noOfStags = 2;
+		FireButton.noOfRabbits = 1;
+		FireButton.Playerhealth = 5;
+		GameController.MAX_HEALTH = 500;
+		Click(b.rectStagImgNormal);
+		Click(Give);
+		Assert.Equal(1, FireButton.noOfStags);
+		Click(b.rectQuiverImgNormal1);
+		Click(Take);
+		Click(Take);
+		Assert.Equal(12, FireButton.Playerhealth);
+		Assert.Equal(1, Barter.noOfQuiverVillagers);
+		Click(b.rectRabbitImgNormal);
+		Click(Give);
+		Click(b.rectWaterBottleImgNormal1);
+		Click(Take);
+		Click(Take);
+		Click(Take);
+		Assert.Equal(900, GameController.MAX_HEALTH);
+		Assert.Equal(3, Barter.noOfWaterBottleVillagers);
+		Click(b.rectWaterBottleImgHover1);
+		Assert.DoesNotContain(GUI.drawn, d => d.StartsWith("Button style18"));
+		Barter.noOfQuiverVillagers = 0;
+		Click(new Rect(Screen.width * 0.8f, Screen.height * 0.85f, Screen.width * 0.125f, Screen.width * 0.065f));
+		Assert.False(Barter.isBarter);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(0, Barter.tempStags);
+		Host.Run(119f);
+		Assert.Equal(0, Barter.noOfQuiverVillagers);
+		Host.Run(1.1f);
+		Assert.Equal(1, Barter.noOfQuiverVillagers);
+	}
+
+	static GameController Controller { get { return Find<GameController>("GameController"); } }
+
+	[Fact]
+	public void NewBarterTradesWithTheCreditRulesAndSavesUnderTheHutsKeys ()
+	{
+		PlayerPrefs.SetInt("NoOfStagsPlayer", 1);
+		StartLevel(5);
+		newBarter b = Find<newBarter>("newBarter");
+		Controller.BarterCam.SetActive(true);
+		newBarter.isBarterwindow = true;
+		newBarter.isHut2 = true;
+		newBarter.noOfStagsVillagers = 3;
+		newBarter.noOfWaterBottleVillagers = 4;
+		Time.timeScale = 0;
+		Rect give = new Rect(Screen.width * 0.44f, Screen.height * 0.4f, Screen.height * 0.25f, Screen.height * 0.13f);
+		Rect take = new Rect(Screen.width * 0.44f, Screen.height * 0.6f, Screen.height * 0.25f, Screen.height * 0.13f);
+		Click(b.rectStagImgNormal);
+		Click(give);
+		Click(give);
+		Assert.Equal(0, PlayerPrefs.GetInt("NoOfStagsPlayer"));
+		Assert.Equal(2, PlayerPrefs.GetInt("hutTwoStags"));
+		Assert.Equal(1, newBarter.noOfStagsVillagersHave);
+		Click(b.rectWaterBottleImgNormal1);
+		Click(take);
+		Click(take);
+		Assert.Equal(1, PlayerPrefs.GetInt("NoOfWaterBottlePlayer"));
+		Assert.Equal(3, PlayerPrefs.GetInt("hutTwoWaterBottles"));
+		Assert.False(PlayerPrefs.HasKey("hutOneWaterBottles"));
+		Click(b.rectWaterBottleImgNormal);
+		Click(give);
+		Assert.Equal(0, PlayerPrefs.GetInt("NoOfWaterBottlePlayer"));
+		Assert.Equal(4, PlayerPrefs.GetInt("hutTwoWaterBottles"));
+		Click(new Rect(Screen.width * 0.44f, Screen.height * 0.82f, Screen.height * 0.25f, Screen.height * 0.13f));
+		Assert.False(newBarter.isBarterwindow);
+		Assert.False(Controller.BarterCam.activeSelf);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void TouchHandlerDragsAStagAcrossAndHandsTheCountBack ()
+	{
+		PlayerPrefs.SetInt("NoOfStags", 2);
+		PlayerPrefs.SetInt("NoOfStagsVillagers", 1);
+		StartLevel(5);
+		TouchHandler t = Find<TouchHandler>("TouchHandler");
+		TouchHandler.isBarter = true;
+		Host.Step(2);
+		Assert.Contains("Texture stagImg " + t.rectStagImg[1], GUI.drawn);
+		Assert.DoesNotContain("Texture stagImg " + t.rectStagImg[2], GUI.drawn);
+		Assert.Contains("Texture stagImg " + t.rectStagImg1[0], GUI.drawn);
+		Drag(t.rectStagImg[1].center, new Vector2(600, 600));
+		Assert.Equal(t.rectStartStag[0], t.rectStagImg[1]);
+		Drag(t.rectStagImg[1].center, t.rectStartStag1[0].center);
+		Assert.Equal(1, PlayerPrefs.GetInt("NoOfStagsPlayer"));
+		Assert.Equal(2, PlayerPrefs.GetInt("NoOfStagsVillagers"));
+		Assert.Equal(1, PlayerPrefs.GetInt("NoOfStags"));
+		Time.timeScale = 0;
+		Click(new Rect(Screen.width * 0.44f, Screen.height * 0.82f, Screen.height * 0.25f, Screen.height * 0.13f));
+		Assert.Equal(1, FireButton.noOfStags);
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void TouchHandlerNewAddsKillsOnOpeningAndTradesAStagDroppedNearTheOtherSide ()
+	{
+		PlayerPrefs.SetInt("NoOfStags", 1);
+		PlayerPrefs.SetInt("NoOfStagsPlayer", 1);
+		PlayerPrefs.SetInt("NoOfStagsVillagers", 1);
+		StartLevel(5);
+		TouchHandlerNew t = Find<TouchHandlerNew>("TouchHandlerNew");
+		TouchHandlerNew.isBarter = true;
+		Host.Step(2);
+		Assert.Equal(2, PlayerPrefs.GetInt("NoOfStagsPlayer"));
+		Drag(t.rectStagImg1[0].center, t.rectStartStag.center);
+		Assert.Equal(0, PlayerPrefs.GetInt("NoOfStagsVillagers"));
+		Assert.Equal(2, PlayerPrefs.GetInt("NoOfStags"));
+		Click(new Rect(Screen.width * 0.44f, Screen.height * 0.82f, Screen.height * 0.25f, Screen.height * 0.13f));
+		Assert.Equal(2, FireButton.noOfStags);
+		Assert.False(TouchHandlerNew.isBarter);
+	}
 }

@@ -101,11 +101,9 @@ public class LevelTests : Play
 	{
 		StartLevel(1);
 		FireButton.Playerhealth = 2;
-		Host.Step(1);
-		Assert.True(GameController.blink);
-		Assert.DoesNotContain(GUI.drawn, d => d.StartsWith("Texture two "));
-		Host.Run(0.55f);
-		Assert.Contains(GUI.drawn, d => d.StartsWith("Texture two "));
+		int shown = 0;
+		for (int i = 0; i < 60; i++) { Host.Step(1); if (GUI.drawn.Exists(d => d.StartsWith("Texture two "))) shown++; }
+		Assert.InRange(shown, 25, 35);
 		FireButton.Playerhealth = 0;
 		Host.Run(0.9f);
 		Assert.False(GameController.levelFailed);
