@@ -140,4 +140,93 @@ public class MovementTests : Play
 		Host.Step(1);
 		Assert.Equal(new Vector2(0.5f, 0), stick.position);
 	}
+
+	[Fact]
+	public void HorizontalMovementTurnsTheBodyAndTiltsThePivot ()
+	{
+		GUITexture area = Scenes.Make("Stick", null, typeof(GUITexture), typeof(Joystick)).guiTexture;
+		area.pixelInset = new Rect(0, 0, 200, 200);
+		GameObject body = Scenes.Make("Body", null, typeof(HorizontalMovementScript));
+		var h = body.GetComponent<HorizontalMovementScript>();
+		h.rotateJoystick = area.GetComponent<Joystick>();
+		h.cameraPivot = Scenes.Make("Pivot", body.transform).transform;
+		Input.SetTouches(Finger(0, 199, 199));
+		Host.Run(1f);
+		Assert.InRange(body.transform.eulerAngles.y, 47, 51);
+		Assert.InRange(h.cameraPivot.localEulerAngles.x, 360 - 26, 360 - 23);
+	}
+
+	[Fact]
+	public void OrbitCameraSwipesPitchClampsZoomsAndDrifts ()
+	{
+		GameObject target = Scenes.Make("Target", null);
+		var orbit = Scenes.Make("Cam", null, typeof(rotate)).GetComponent<rotate>();
+		orbit.target = target.transform;
+		Input.SetTouches(Finger(0, 500, 300, TouchPhase.Moved, 100, 0));
+		Host.Step(1);
+		Assert.InRange(orbit.transform.eulerAngles.y, 48.5f, 49.5f);
+		Assert.Equal(12.5f, (orbit.transform.position - target.transform.position - orbit.transform.rotation * new Vector3(0, 0.5f, 0)).magnitude, 2);
+		Input.SetTouches(Finger(0, 500, 300, TouchPhase.Moved, 0, -400));
+		Host.Step(1);
+		Assert.Equal(40, orbit.transform.eulerAngles.x, 1);
+		Input.SetTouches(Finger(0, 500, 300, TouchPhase.Moved), Finger(1, 700, 300, TouchPhase.Moved, 40, 0));
+		Host.Step(1);
+		Assert.Equal(10, (orbit.transform.position - target.transform.position).magnitude, 0);
+		Input.SetTouches();
+		Input.SetAxis("Mouse ScrollWheel", -10);
+		Host.Step(1);
+		Input.SetAxis("Mouse ScrollWheel", 0);
+		Assert.Equal(15, (orbit.transform.position - target.transform.position).magnitude, 0);
+		Input.SetTouches(Finger(0, 100, 300, TouchPhase.Began));
+		Host.Step(1);
+		Input.SetTouches(Finger(0, 400, 300, TouchPhase.Ended));
+		Host.Step(1);
+		Input.SetTouches();
+		float y = orbit.transform.eulerAngles.y;
+		Host.Step(10);
+		Assert.Equal(y + 10, orbit.transform.eulerAngles.y, 1);
+	}
+
+	[Fact]
+	public void SmallMoversArrowKeysTranslateSpecificPositionAndBloodCamera ()
+	{
+		GameObject keys = Scenes.Make("Keys", null, typeof(button_press));
+		GameObject rising = Scenes.Make("Rising", null, typeof(Translate));
+		rising.GetComponent<Translate>().speed = 0.5f;
+		GameObject held = Scenes.Make("Held", new Vector3(5, 5, 5), keys.transform, typeof(SpecificPosition));
+		GameObject look = Scenes.Make("BloodCam", null, typeof(cam));
+		FireButton.transformBlood = Scenes.Make("Blood", new Vector3(0, 0, -10), null).transform;
+		Input.SetKey(KeyCode.UpArrow, true);
+		Input.SetKey(KeyCode.RightArrow, true);
+		Host.Step(5);
+		Input.SetKey(KeyCode.UpArrow, false);
+		Input.SetKey(KeyCode.RightArrow, false);
+		Assert.Equal(new Vector3(1, 0, 1), keys.transform.position);
+		Assert.Equal(new Vector3(0, 2.5f, 0), rising.transform.position);
+		Assert.Equal(new Vector3(0.003656149f, -0.07998104f, -0.02210833f), held.transform.localPosition);
+		Assert.Equal(180, look.transform.eulerAngles.y, 1);
+	}
+
+	[Fact]
+	public void GuiTexturesSizeFromTheScreenAndMovableGuiDragsTheTopRect ()
+	{
+		GUITexture pad = Scenes.Make("Pad", null, typeof(GUITexture), typeof(joy)).guiTexture;
+		GUITexture map = Scenes.Make("Minimap", null, typeof(GUITexture), typeof(GuiTextrResize)).guiTexture;
+		map.GetComponent<GuiTextrResize>().txtr = map;
+		var movable = Scenes.Make("Movable", null, typeof(MovableGUI)).GetComponent<MovableGUI>();
+		movable.texture = new Texture2D(1, 1) { name = "card" };
+		movable.rects = new[] { new Rect(100, 100, 50, 50), new Rect(120, 120, 50, 50) };
+		Host.Step(1);
+		Assert.Equal(new Rect(448, 40, 896, 800), pad.pixelInset);
+		Assert.Equal(new Rect(Screen.width * 0.017f, Screen.width * 0.018f, 192, 192), map.pixelInset);
+		Assert.Equal(2, GUI.drawn.FindAll(d => d.StartsWith("Texture card")).Count);
+		Input.SetMouse(new Vector3(130, Screen.height - 130, 0), true);
+		Host.Step(1);
+		Input.SetMouse(new Vector3(160, Screen.height - 140, 0), true);
+		Host.Step(1);
+		Input.SetMouse(new Vector3(160, Screen.height - 140, 0), false);
+		Host.Step(1);
+		Assert.Equal(new Rect(100, 100, 50, 50), movable.rects[0]);
+		Assert.Equal(new Rect(150, 130, 50, 50), movable.rects[1]);
+	}
 }
