@@ -36,10 +36,10 @@ public class EnemyWaypointsActivation : MonoBehaviour
 			if (EnemyCollection[EnemyCollectionActive].GetComponentsInChildren(typeof(CapsuleCollider)).Length == 0 && EnemyCollection[EnemyCollectionActive].activeSelf)
 			{
 				UnityEngine.Object.Destroy(this.EnemyCollection[EnemyCollectionActive]);
-				// When index 5 is cleared, the count reaches 6 before EnemyCollection[6] is read,
-				// so the array needs a seventh element.
+				// After the sixth group there is no next one to show.
 				this.EnemyCollectionActive++;
-				this.EnemyCollection[EnemyCollectionActive].SetActive(true);
+				if (EnemyCollectionActive < 6)
+					this.EnemyCollection[EnemyCollectionActive].SetActive(true);
 				MonoBehaviour.print(EnemyCollectionActive);
 			}
 		}
