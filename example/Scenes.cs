@@ -333,6 +333,47 @@ public static class Scenes
 		GameObject[] cams = new GameObject[5];
 		for (int i = 0; i < 5; i++) { cams[i] = Make("LS" + (i + 1) + "CAM", null, typeof(Camera)); cams[i].SetActive(false); }
 		menu.LS1CAM = cams[0]; menu.LS2CAM = cams[1]; menu.LS3CAM = cams[2]; menu.LS4CAM = cams[3]; menu.LS5CAM = cams[4];
+		Make("Ads", null, typeof(adsInitialize), typeof(DelayedAdsStarter));
+
+		// The live background: the title and dust, the ambience, and an enemy archer shooting the
+		// stags that stand in a row before it.
+		GameObject live = Make("LiveMenu", null, typeof(liveMenuController), typeof(liveMenuGUI), typeof(AudioSource));
+		var lc = Fill(live.GetComponent<liveMenuController>());
+		lc.title = Make("Title", null);
+		lc.title.SetActive(false);
+		lc.dirt = Host.Prefab(Make("Dust", null));
+		lc.dirtpos = Make("DustPoint", new Vector3(0, 0, 20), null);
+		Fill(live.GetComponent<liveMenuGUI>());
+		var stags = new Transform[5];
+		for (int i = 0; i < 5; i++)
+		{
+			Type patrol = i < 2 ? typeof(PatrolBehaviornew) : typeof(PatrolBehaviornewlivemenu);
+			GameObject prefab = Animal("StagPrefab" + i, i < 2 ? (i + 1).ToString() : "Untagged", patrol);
+			prefab.GetComponent<PatrolBehavior>().waypoints = Make("Stand" + i, new Vector3(0, 0, 20 + 3 * i), null).transform;
+			Make("spot", prefab.GetComponent<PatrolBehavior>().waypoints);
+			prefab.GetComponent<PatrolBehavior>().enabled = i >= 2;
+			stags[i] = ((GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(0, 0, 20 + 3 * i), Quaternion.identity)).transform;
+		}
+		GameObject archer = Make("EnemyArcher", null, typeof(MenuArcherEnemyAI), typeof(AudioSource));
+		var ai = Fill(archer.GetComponent<MenuArcherEnemyAI>());
+		GameObject model = Make("EnemyModel", archer.transform);
+		Clips(model, "fallBack", "fallToFace", "hit1");
+		ClipsOf(model.GetComponent<Animation>(), ai);
+		ai.model = model.transform;
+		ai.player = stags[4];
+		ai.arrows = new Transform[0];
+		ai.arrowEnemyhand = Make("HandArrow", archer.transform, typeof(MeshRenderer));
+		ai.arrowEnemy = Make("ReleasePoint", new Vector3(0, 1.5f, 1), archer.transform);
+		ai.arrowEnemy.transform.localEulerAngles = new Vector3(0, 90, 0);
+		GameObject arrow = Make("EnemyArrow", null, typeof(BoxCollider), typeof(Rigidbody), typeof(MeshRenderer), typeof(AudioSource), typeof(EnemyProjectile));
+		arrow.GetComponent<BoxCollider>().enabled = false;
+		var ep = Fill(arrow.GetComponent<EnemyProjectile>());
+		ep.bloodPrefab = Host.Prefab(Make("Blood", null));
+		ai.arrowEnemyPrefab = Host.Prefab(arrow);
+		ai.mycamera = Make("EnemyCamera", null, typeof(Camera));
+		ai.mycamera.SetActive(false);
+		ai.fireButton = Make("MenuFireButton", null);
+		ai.mainCamera = cam;
 	}
 
 	/// <summary>Turns the player until the bow's aim ray points at the target, as the rotate stick would.</summary>

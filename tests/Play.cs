@@ -17,6 +17,7 @@ public abstract class Play
 		PlayerPrefs.Reload();
 		MainMenu.Practice = false;
 		MainMenu.Levels = false;
+		EnemyProjectile.playerHit = false;
 		PlayerRelativeControl.hSliderValue = 100;
 		waterSplash.isWaterDialog = false;
 		Scenes.Register();

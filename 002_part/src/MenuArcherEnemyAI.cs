@@ -18,7 +18,6 @@ public class MenuArcherEnemyAI : ArcherEnemyAI {
 
 	public override void Update ()
 	{
-		base.Update();
 		if (!lockVar)
 			Attack();
 		else
