@@ -32,7 +32,7 @@ public static class Program
 	static void Shoot (string stag)
 	{
 		Animation archer = GameObject.Find("ArcherPlayer").animation;
-		while (!(archer.IsPlaying("shoot") && archer["shoot"].speed == 0)) Host.Step(1);
+		for (int i = 0; i < 600 && !(archer.IsPlaying("shoot") && archer["shoot"].speed == 0); i++) Host.Step(1);
 		Scenes.Aim(GameObject.Find(stag).transform);
 		Host.Step(1);
 		Tap(KeyCode.T);
@@ -49,13 +49,17 @@ public static class Program
 		Application.LoadLevel(0);
 		Host.Run(4.3f);
 		Show("the main menu: the hunt button blinks from 4.2 s");
+		// The live background plays out: the enemy archer shoots the menu's stags until the last.
+		while (!MenuArcherEnemyAI.lockVar) Host.Step(1);
+		Host.Run(3f);
+		Console.WriteLine("   menu background: " + string.Join(", ", Debug.logs.Where(l => l.StartsWith("StagPrefab")).Distinct()) + " hit; archer locked " + MenuArcherEnemyAI.lockVar);
 		MainMenu menu = GameObject.Find("MainMenu").GetComponent<MainMenu>();
 		Click(menu.rectHuntNormal);
 		Show("hunt opens the level list (levels 2 to 5 locked)");
 		Click(new Rect(Screen.width * 0.05f, Screen.height * 0.3f, Screen.width * 0.16f, Screen.width * 0.16f));
 		Click(menu.rectEnterNormal);
 		Show("level 1 chosen, enter loads scene " + Application.loadedLevel + ": the intro fades in");
-		Host.Run(3f);
+		Host.Run(3.1f);
 		Show("at 3 s time stops and OK shows");
 		Click(new Rect(Screen.width * 0.78f, Screen.height * 0.73f, Screen.width * 0.1f, Screen.width * 0.1f));
 		Host.Run(1f);

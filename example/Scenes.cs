@@ -14,11 +14,11 @@ public static class Scenes
 		if (level == 0) Menu(); else Level(level);
 	}
 
-	// A new object with its components, under a parent.
+	// A new object with its components, at the origin of its parent.
 	public static GameObject Make (string name, Transform parent, params Type[] components)
 	{
 		var g = new GameObject(name);
-		if (parent != null) g.transform.parent = parent;
+		if (parent != null) { g.transform.parent = parent; g.transform.localPosition = Vector3.zero; }
 		foreach (Type t in components) g.AddComponent(t);
 		return g;
 	}
