@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -27,7 +28,7 @@ namespace UnityEngine
 		/// <summary>Empties the scene and the engine's state: time, input, GUI and logs.</summary>
 		public static void Reset ()
 		{
-			roots.Clear(); destroys.Clear(); pendingLevel = -1; SceneBuilder = null;
+			roots.Clear(); destroys.Clear(); pendingLevel = -1; SceneBuilder = null; Physics.touching.Clear();
 			Time.Reset(); Input.Reset(); GUI.Reset(); Application.loadedLevel = 0; Application.quit = false;
 			Debug.logs.Clear(); AudioSource.played.Clear(); Handheld.vibrations = 0; AudioListener.volume = 1;
 		}
@@ -92,8 +93,8 @@ namespace UnityEngine
 			Animation.StepAll(Live());
 			Call("LateUpdate", b => true);
 			GUI.BeginFrame();
-			var guis = Live().FindAll(b => b.started && b.enabled && HasMessage(b, "OnGUI"));
-			guis.Sort((a, b) => GUI.DepthOf(a).CompareTo(GUI.DepthOf(b)));
+			// A lower depth is in front and takes the click first; equal depths keep scene order.
+			var guis = Live().FindAll(b => b.started && b.enabled && HasMessage(b, "OnGUI")).OrderBy(GUI.DepthOf);
 			foreach (Behaviour b in guis) { GUI.BeginBehaviour(b); Send(b, "OnGUI"); GUI.EndBehaviour(b); }
 			GUI.EndFrame();
 			foreach (var d in destroys.ToArray())

@@ -120,7 +120,7 @@ namespace UnityEngine
 	public static class Physics
 	{
 		public static Vector3 gravity = new Vector3(0, -9.81f, 0);
-		static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+		internal static readonly HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
 		static List<Collider> Colliders ()
 		{
