@@ -22,6 +22,8 @@ public class BarterTests : Play
 	}
 
 	static Rect Give { get { return new Rect(Screen.width * 0.44f, Screen.height * 0.4f, Screen.width * 0.125f, Screen.width * 0.065f); } }
+	// The Done button of newBarter, TouchHandler and TouchHandlerNew.
+	static Rect Done { get { return new Rect(Screen.width * 0.44f, Screen.height * 0.82f, Screen.height * 0.25f, Screen.height * 0.13f); } }
 	static Rect Take { get { return new Rect(Screen.width * 0.44f, Screen.height * 0.6f, Screen.width * 0.125f, Screen.width * 0.065f); } }
 
 	[Fact]
@@ -156,7 +158,7 @@ public class BarterTests : Play
 		Click(give);
 		Assert.Equal(0, PlayerPrefs.GetInt("NoOfWaterBottlePlayer"));
 		Assert.Equal(4, PlayerPrefs.GetInt("hutTwoWaterBottles"));
-		Click(new Rect(Screen.width * 0.44f, Screen.height * 0.82f, Screen.height * 0.25f, Screen.height * 0.13f));
+		Click(Done);
 		Assert.False(newBarter.isBarterwindow);
 		Assert.False(Controller.BarterCam.activeSelf);
 		Assert.Equal(1, Time.timeScale);
@@ -181,7 +183,7 @@ public class BarterTests : Play
 		Assert.Equal(2, PlayerPrefs.GetInt("NoOfStagsVillagers"));
 		Assert.Equal(1, PlayerPrefs.GetInt("NoOfStags"));
 		Time.timeScale = 0;
-		Click(new Rect(Screen.width * 0.44f, Screen.height * 0.82f, Screen.height * 0.25f, Screen.height * 0.13f));
+		Click(Done);
 		Assert.Equal(1, FireButton.noOfStags);
 		Assert.Equal(1, Time.timeScale);
 	}
@@ -200,7 +202,7 @@ public class BarterTests : Play
 		Drag(t.rectStagImg1[0].center, t.rectStartStag.center);
 		Assert.Equal(0, PlayerPrefs.GetInt("NoOfStagsVillagers"));
 		Assert.Equal(2, PlayerPrefs.GetInt("NoOfStags"));
-		Click(new Rect(Screen.width * 0.44f, Screen.height * 0.82f, Screen.height * 0.25f, Screen.height * 0.13f));
+		Click(Done);
 		Assert.Equal(2, FireButton.noOfStags);
 		Assert.False(TouchHandlerNew.isBarter);
 	}

@@ -14,7 +14,7 @@ public class LevelTests : Play
 		Host.Run(3f);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Contains(GUI.drawn, d => d.StartsWith("Button style10"));
-		Click(new Rect(Screen.width * 0.78f, Screen.height * 0.73f, Screen.width * 0.1f, Screen.width * 0.1f));
+		Click(IntroOk);
 		Host.Step(1);
 		Assert.Equal(1, Time.timeScale);
 		Assert.True(Find<GameController>("GameController").isGUI);

@@ -31,12 +31,15 @@ public abstract class Play
 		MainMenu.count = count;
 		Application.LoadLevel(scene < 0 ? count + 1 : scene);
 		Host.Run(3.1f);
-		Click(new Rect(Screen.width * 0.78f, Screen.height * 0.73f, Screen.width * 0.1f, Screen.width * 0.1f));
+		Click(IntroOk);
 		// The fire button comes back 0.05 s after time runs again.
 		Host.Run(0.1f);
 	}
 
 	// A tap on a button, and the frame that draws what it opened.
+	// The OK button of a level's intro.
+	protected static Rect IntroOk { get { return new Rect(Screen.width * 0.78f, Screen.height * 0.73f, Screen.width * 0.1f, Screen.width * 0.1f); } }
+
 	protected static void Click (Rect r)
 	{
 		Host.Click(r.center.x, r.center.y);

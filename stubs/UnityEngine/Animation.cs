@@ -7,14 +7,13 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Default = 0, Once = 1, Loop = 2 }
 	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
 
 	public class AnimationClip : Object
 	{
 		public float length = 1f;
 		public WrapMode wrapMode;
-		public AnimationClip () {}
 		public AnimationClip (string name, float length) { this.name = name; this.length = length; }
 	}
 
@@ -38,21 +37,15 @@ namespace UnityEngine
 	public class Animation : Behaviour, IEnumerable
 	{
 		internal List<AnimationState> states = new List<AnimationState>();
-		public AnimationClip clip;
-		public bool playAutomatically = true;
-		public WrapMode wrapMode;
-
 		public void AddClip (AnimationClip clip, string name)
 		{
 			states.RemoveAll(s => s.name == name);
-			states.Add(new AnimationState { name = name, clip = clip, wrapMode = clip.wrapMode });
+			states.Add(new AnimationState { name = name, clip = clip });
 		}
 		public AnimationState this [string name] { get { return states.Find(s => s.name == name); } }
 		public IEnumerator GetEnumerator () { return states.ToArray().GetEnumerator(); }
-		public bool isPlaying { get { return states.Exists(s => s.enabled); } }
 		public bool IsPlaying (string name) { AnimationState s = this[name]; return s != null && s.enabled; }
 
-		public bool Play () { return clip != null && Play(clip.name); }
 		public bool Play (string name) { return Play(name, PlayMode.StopSameLayer); }
 		public bool Play (string name, PlayMode mode)
 		{
@@ -63,8 +56,6 @@ namespace UnityEngine
 			return true;
 		}
 
-		public void CrossFade (string name) { CrossFade(name, 0.3f, PlayMode.StopSameLayer); }
-		public void CrossFade (string name, float fadeLength) { CrossFade(name, fadeLength, PlayMode.StopSameLayer); }
 		public void CrossFade (string name, float fadeLength, PlayMode mode)
 		{
 			AnimationState s = this[name];
@@ -99,9 +90,9 @@ namespace UnityEngine
 					if (s.weight <= 0) { Stop(s); continue; }
 				}
 				s.time += s.speed * dt;
-				WrapMode w = s.wrapMode != WrapMode.Default ? s.wrapMode : wrapMode;
-				if (w == WrapMode.ClampForever) s.time = Mathf.Clamp(s.time, 0, s.length);
-				else if (w != WrapMode.Loop && w != WrapMode.PingPong && (s.time > s.length || s.time < 0)) Stop(s);
+				// The state's own wrap mode, else its clip's; any but Loop stops at either end.
+				WrapMode w = s.wrapMode != WrapMode.Default ? s.wrapMode : s.clip.wrapMode;
+				if (w != WrapMode.Loop && (s.time > s.length || s.time < 0)) Stop(s);
 			}
 		}
 
@@ -114,10 +105,8 @@ namespace UnityEngine
 		internal override void CopyTo (Component copy, Func<object, object> map)
 		{
 			var a = (Animation)copy;
-			a.enabled = enabled; a.clip = clip; a.playAutomatically = playAutomatically; a.wrapMode = wrapMode;
+			a.enabled = enabled;
 			a.states = states.ConvertAll(s => s.Copy());
 		}
-
-		void Start () { if (playAutomatically && clip != null) Play(clip.name); }
 	}
 }

@@ -17,16 +17,10 @@ namespace UnityEngine
 		public Texture2D (int width, int height) { this.width = width; this.height = height; }
 	}
 
-	public class GUIStyleState { public Texture2D background; public Color textColor = Color.white; }
-
 	public class GUIStyle
 	{
 		public string name = "";
 		public int fontSize;
-		public GUIStyleState normal = new GUIStyleState();
-		public GUIStyleState hover = new GUIStyleState();
-		public GUIStyleState active = new GUIStyleState();
-		public GUIStyle () {}
 		public GUIStyle (string name) { this.name = name; }
 	}
 
@@ -35,23 +29,12 @@ namespace UnityEngine
 		public GUIStyle[] customStyles = new GUIStyle[0];
 		public GUIStyle horizontalSlider = new GUIStyle("horizontalslider");
 		public GUIStyle horizontalSliderThumb = new GUIStyle("horizontalsliderthumb");
-		public GUIStyle button = new GUIStyle("button");
-		public GUIStyle label = new GUIStyle("label");
-		public GUIStyle box = new GUIStyle("box");
 		/// <summary>A skin whose custom styles are named "style0" to "style{count-1}".</summary>
 		public GUISkin (int count = 0)
 		{
 			customStyles = new GUIStyle[count];
 			for (int i = 0; i < count; i++) customStyles[i] = new GUIStyle("style" + i);
 		}
-	}
-
-	public class GUIContent
-	{
-		public string text = "";
-		public Texture image;
-		public GUIContent (string text) { this.text = text; }
-		public GUIContent (Texture image) { this.image = image; }
 	}
 
 	public class GUITexture : Behaviour
@@ -85,9 +68,6 @@ namespace UnityEngine
 
 		public static int depth;
 		public static Matrix4x4 matrix = Matrix4x4.identity;
-		public static Color color = Color.white;
-		public static bool enabled = true;
-		public static GUISkin skin = new GUISkin();
 
 		internal static void Reset () { drawn.Clear(); drawing.Clear(); depths.Clear(); click = null; }
 		internal static void BeginFrame () { drawing.Clear(); }
@@ -95,7 +75,7 @@ namespace UnityEngine
 		internal static int DepthOf (Behaviour b) { int d; return depths.TryGetValue(b, out d) ? d : 0; }
 		internal static void BeginBehaviour (Behaviour b)
 		{
-			depth = DepthOf(b); matrix = Matrix4x4.identity; color = Color.white; enabled = true; offset = Vector2.zero; clip = null;
+			depth = DepthOf(b); matrix = Matrix4x4.identity; offset = Vector2.zero; clip = null;
 		}
 		internal static void EndBehaviour (Behaviour b) { depths[b] = depth; }
 
@@ -106,7 +86,7 @@ namespace UnityEngine
 		// The click point, taken back through the GUI matrix, when it falls inside the rect.
 		static bool Clicked (Rect r)
 		{
-			if (click == null || !enabled) return false;
+			if (click == null) return false;
 			Vector2 c = click.Value;
 			if (clip != null && !clip.Value.Contains(c)) return false;
 			Vector3 a = matrix.MultiplyPoint3x4(new Vector3(r.x, r.y, 0)), b = matrix.MultiplyPoint3x4(new Vector3(r.xMax, r.yMax, 0));
@@ -120,10 +100,7 @@ namespace UnityEngine
 			if (t == null) throw new ArgumentNullException("image");
 			Record("Texture " + Name(t) + " " + Place(r));
 		}
-		public static void Label (Rect r, string text) { Record("Label " + text + " " + Place(r)); }
 		public static void Label (Rect r, string text, GUIStyle style) { Record("Label " + text + " " + Place(r)); }
-		public static void Label (Rect r, Texture t) { Record("Label " + Name(t) + " " + Place(r)); }
-		public static void Box (Rect r, string text) { Record("Box " + text + " " + Place(r)); }
 
 		static bool DoButton (Rect r, string content, GUIStyle style)
 		{
@@ -135,9 +112,7 @@ namespace UnityEngine
 		public static bool Button (Rect r, string text, GUIStyle style) { return DoButton(r, text, style); }
 		public static bool Button (Rect r, Texture image) { return DoButton(r, Name(image), null); }
 		public static bool Button (Rect r, Texture image, GUIStyle style) { return DoButton(r, Name(image), style); }
-		public static bool Button (Rect r, GUIContent c, GUIStyle style) { return DoButton(r, c.image != null ? Name(c.image) : c.text, style); }
 
-		public static float HorizontalSlider (Rect r, float value, float left, float right) { return HorizontalSlider(r, value, left, right, null, null); }
 		public static float HorizontalSlider (Rect r, float value, float left, float right, GUIStyle slider, GUIStyle thumb)
 		{
 			r = Place(r);
@@ -166,7 +141,7 @@ namespace UnityEngine
 		public static void EndScrollView () { clip = null; offset = Vector2.zero; }
 	}
 
-	public enum KeyCode { None, Escape, LeftControl, T, Y, UpArrow, DownArrow, LeftArrow, RightArrow, Space }
+	public enum KeyCode { Escape, LeftControl, T, Y, UpArrow, DownArrow, LeftArrow, RightArrow }
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public struct Touch
@@ -175,7 +150,6 @@ namespace UnityEngine
 		public Vector2 position;
 		public Vector2 deltaPosition;
 		public TouchPhase phase;
-		public int tapCount;
 	}
 
 	public static class Input

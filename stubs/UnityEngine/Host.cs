@@ -11,8 +11,8 @@ namespace UnityEngine
 {
 	public static class Host
 	{
-		internal class Timer { public string method; public float at; public float rate = -1; }
-		internal class Routine { public IEnumerator body; public float waitUntil; public bool done; }
+		internal class Timer { public string method; public float at; }
+		internal class Routine { public IEnumerator body; public float waitUntil; }
 
 		internal static readonly List<GameObject> roots = new List<GameObject>();
 		internal static bool inFrame;
@@ -76,7 +76,7 @@ namespace UnityEngine
 			foreach (Behaviour b in Live())
 				if (!b.started && b.enabled) { b.started = true; Send(b, "Start"); }
 			Physics.Step();
-			Call("Update", b => true);
+			Call("Update");
 			foreach (Behaviour b in Live())
 			{
 				var m = b as MonoBehaviour;
@@ -84,14 +84,14 @@ namespace UnityEngine
 				foreach (Timer t in m.invokes.ToArray())
 					if (t.at <= Time.time && m.invokes.Contains(t))
 					{
-						if (t.rate >= 0) t.at += t.rate; else m.invokes.Remove(t);
+						m.invokes.Remove(t);
 						Send(m, t.method);
 					}
 				foreach (Routine r in m.routines.ToArray())
 					if (r.waitUntil <= Time.time) Advance(m, r);
 			}
 			Animation.StepAll(Live());
-			Call("LateUpdate", b => true);
+			Call("LateUpdate");
 			GUI.BeginFrame();
 			// A lower depth is in front and takes the click first; equal depths keep scene order.
 			var guis = Live().FindAll(b => b.started && b.enabled && HasMessage(b, "OnGUI")).OrderBy(GUI.DepthOf);
@@ -123,10 +123,10 @@ namespace UnityEngine
 			foreach (Behaviour b in Live()) Send(b, "OnDrawGizmos");
 		}
 
-		static void Call (string message, Predicate<Behaviour> when)
+		static void Call (string message)
 		{
 			foreach (Behaviour b in Live())
-				if (b.started && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed && when(b)) Send(b, message);
+				if (b.started && b.enabled && b.gameObject.activeInHierarchy && !b.destroyed) Send(b, message);
 		}
 
 		internal static void Awaken (Component c)
@@ -206,15 +206,12 @@ namespace UnityEngine
 	{
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
-		public static float unscaledTime { get; private set; }
-		public static float realtimeSinceStartup { get { return unscaledTime; } }
 		public static float timeScale = 1;
-		public static int frameCount { get; private set; }
 		internal static void Advance (float dt)
 		{
-			deltaTime = dt * timeScale; time += deltaTime; unscaledTime += dt; frameCount++;
+			deltaTime = dt * timeScale; time += deltaTime;
 		}
-		internal static void Reset () { time = 0; deltaTime = 0; unscaledTime = 0; timeScale = 1; frameCount = 0; }
+		internal static void Reset () { time = 0; deltaTime = 0; timeScale = 1; }
 	}
 
 	public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android }
@@ -228,7 +225,6 @@ namespace UnityEngine
 		public static bool quit;
 		public static void LoadLevel (int index) { Host.RequestLoad(index); }
 		public static void Quit () { quit = true; Debug.Log("Application.Quit"); }
-		public static void OpenURL (string url) { Debug.Log("OpenURL " + url); }
 	}
 
 	public static class Screen
@@ -242,8 +238,6 @@ namespace UnityEngine
 		/// <summary>What the game logged, for the host to read.</summary>
 		public static readonly List<string> logs = new List<string>();
 		public static void Log (object message) { logs.Add(Convert.ToString(message)); }
-		public static void LogWarning (object message) { Log(message); }
-		public static void LogError (object message) { Log(message); }
 		public static void LogException (Exception e) { Log("Exception: " + e.GetType().Name + ": " + e.Message + " " + e.StackTrace?.Split('\n')[0].Trim()); }
 		public static void DrawLine (Vector3 a, Vector3 b, Color c) {}
 		public static void DrawRay (Vector3 a, Vector3 d, Color c) {}
@@ -277,7 +271,6 @@ namespace UnityEngine
 		public static int GetInt (string key) { return GetInt(key, 0); }
 		public static int GetInt (string key, int def) { string v; int i; return Values.TryGetValue(key, out v) && int.TryParse(v, out i) ? i : def; }
 		public static bool HasKey (string key) { return Values.ContainsKey(key); }
-		public static void DeleteAll () { Values.Clear(); Save(); }
 		public static void Save ()
 		{
 			var lines = new List<string>();

@@ -11,7 +11,6 @@ namespace UnityEngine
 		public static Vector2 zero { get { return new Vector2(0, 0); } }
 		public float magnitude { get { return (float)Math.Sqrt(x * x + y * y); } }
 		public float sqrMagnitude { get { return x * x + y * y; } }
-		public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? new Vector2(x / m, y / m) : zero; } }
 		public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
 		public static Vector2 operator - (Vector2 a) { return new Vector2(-a.x, -a.y); }
@@ -22,7 +21,6 @@ namespace UnityEngine
 		public static bool operator != (Vector2 a, Vector2 b) { return !(a == b); }
 		public override bool Equals (object o) { return o is Vector2 && this == (Vector2)o; }
 		public override int GetHashCode () { return x.GetHashCode() ^ y.GetHashCode(); }
-		public static float Distance (Vector2 a, Vector2 b) { return (a - b).magnitude; }
 		public static implicit operator Vector3 (Vector2 v) { return new Vector3(v.x, v.y, 0); }
 		public static implicit operator Vector2 (Vector3 v) { return new Vector2(v.x, v.y); }
 		public override string ToString () { return string.Format("({0:F1}, {1:F1})", x, y); }
@@ -32,15 +30,11 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3 (float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3 (float x, float y) { this.x = x; this.y = y; z = 0; }
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public static Vector3 forward { get { return new Vector3(0, 0, 1); } }
-		public static Vector3 back { get { return new Vector3(0, 0, -1); } }
 		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
-		public static Vector3 down { get { return new Vector3(0, -1, 0); } }
 		public static Vector3 right { get { return new Vector3(1, 0, 0); } }
-		public static Vector3 left { get { return new Vector3(-1, 0, 0); } }
 		public float this [int i]
 		{
 			get { return i == 0 ? x : i == 1 ? y : z; }
@@ -73,12 +67,6 @@ namespace UnityEngine
 			return m <= maxDelta || m < 1e-6f ? b : a + d / m * maxDelta;
 		}
 		public override string ToString () { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
-	}
-
-	public struct Vector4
-	{
-		public float x, y, z, w;
-		public Vector4 (float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 	}
 
 	public struct Quaternion
@@ -167,7 +155,6 @@ namespace UnityEngine
 			float wa = (float)Math.Sin((1 - t) * th) / s, wb = (float)Math.Sin(t * th) / s;
 			return new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
 		}
-		public static Quaternion Lerp (Quaternion a, Quaternion b, float t) { return Slerp(a, b, t); }
 
 		static Quaternion Normalize (Quaternion q)
 		{
@@ -185,7 +172,6 @@ namespace UnityEngine
 		public static Matrix4x4 identity { get { return TRS(Vector3.zero, Quaternion.identity, Vector3.one); } }
 		public static Matrix4x4 TRS (Vector3 pos, Quaternion q, Vector3 s) { return new Matrix4x4 { translation = pos, rotation = q, scale = s }; }
 		public Vector3 MultiplyPoint3x4 (Vector3 p) { return translation + rotation * Vector3.Scale(scale, p); }
-		public Vector3 MultiplyPoint (Vector3 p) { return MultiplyPoint3x4(p); }
 		public Vector3 MultiplyVector (Vector3 v) { return rotation * Vector3.Scale(scale, v); }
 	}
 
@@ -193,8 +179,6 @@ namespace UnityEngine
 	{
 		public float x, y, width, height;
 		public Rect (float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public float xMin { get { return x; } }
-		public float yMin { get { return y; } }
 		public float xMax { get { return x + width; } }
 		public float yMax { get { return y + height; } }
 		public Vector2 center { get { return new Vector2(x + width / 2, y + height / 2); } }
@@ -212,11 +196,9 @@ namespace UnityEngine
 	{
 		public float r, g, b, a;
 		public Color (float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
-		public Color (float r, float g, float b) : this(r, g, b, 1) {}
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 		public static Color red { get { return new Color(1, 0, 0, 1); } }
 		public static Color green { get { return new Color(0, 1, 0, 1); } }
-		public static Color yellow { get { return new Color(1, 0.92f, 0.016f, 1); } }
 	}
 
 	public static class Mathf
@@ -224,17 +206,11 @@ namespace UnityEngine
 		public const float PI = (float)Math.PI;
 		public const float Deg2Rad = PI / 180f;
 		public const float Rad2Deg = 180f / PI;
-		public const float Infinity = float.PositiveInfinity;
 		public static float Abs (float f) { return Math.Abs(f); }
-		public static int Abs (int i) { return Math.Abs(i); }
 		public static float Min (float a, float b) { return a < b ? a : b; }
 		public static float Max (float a, float b) { return a > b ? a : b; }
-		public static float Sqrt (float f) { return (float)Math.Sqrt(f); }
-		public static float Sin (float f) { return (float)Math.Sin(f); }
-		public static float Cos (float f) { return (float)Math.Cos(f); }
 		public static float Atan2 (float y, float x) { return (float)Math.Atan2(y, x); }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
-		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp(v, 0f, 1f); }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01(t); }
 		public static float Repeat (float t, float length) { return t - (float)Math.Floor(t / length) * length; }
@@ -255,10 +231,8 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random();
-		public static void InitState (int seed) { rng = new System.Random(seed); }
 		public static int Range (int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		public static float Range (float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
-		public static float value { get { return (float)rng.NextDouble(); } }
 	}
 
 	public struct Ray

@@ -27,14 +27,7 @@ namespace UnityEngine
 
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
 		{
-			GameObject go = original as GameObject ?? ((Component)original).gameObject;
-			GameObject copy = Cloner.Clone(go, position, rotation);
-			return original is GameObject ? (Object)copy : copy.GetComponent(original.GetType());
-		}
-		public static Object Instantiate (Object original)
-		{
-			Transform t = original is GameObject ? ((GameObject)original).transform : ((Component)original).transform;
-			return Instantiate(original, t.position, t.rotation);
+			return Cloner.Clone((GameObject)original, position, rotation);
 		}
 		public static void Destroy (Object obj) { Destroy(obj, 0f); }
 		public static void Destroy (Object obj, float t)
@@ -56,9 +49,7 @@ namespace UnityEngine
 		internal bool isPrefab;
 		internal bool keepOnLoad;
 		public string tag = "Untagged";
-		public int layer;
 
-		public GameObject () : this("New Game Object") {}
 		public GameObject (string name)
 		{
 			this.name = name;
@@ -73,7 +64,6 @@ namespace UnityEngine
 		{
 			get { return activeSelfValue && !destroyed && (transform.parent == null ? !isPrefab : transform.parent.gameObject.activeInHierarchy); }
 		}
-		public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
 		public void SetActive (bool value) { activeSelfValue = value; }
 		public void SetActiveRecursively (bool value)
 		{
@@ -102,23 +92,15 @@ namespace UnityEngine
 			foreach (Component c in components) if (c.GetType().Name == type && !c.destroyed) return c;
 			return null;
 		}
-		public Component[] GetComponents (Type type)
-		{
-			return components.FindAll(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray();
-		}
 		public Component[] GetComponentsInChildren (Type type)
 		{
 			var list = new List<Component>();
 			CollectInChildren(type, list);
 			return list.ToArray();
 		}
-		public T[] GetComponentsInChildren<T> () where T : Component
-		{
-			return Array.ConvertAll(GetComponentsInChildren(typeof(T)), c => (T)c);
-		}
 		internal void CollectInChildren (Type type, List<Component> list)
 		{
-			list.AddRange(GetComponents(type));
+			list.AddRange(components.FindAll(c => type.IsInstanceOfType(c) && !c.destroyed));
 			foreach (Transform c in transform) c.gameObject.CollectInChildren(type, list);
 		}
 
@@ -128,8 +110,6 @@ namespace UnityEngine
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
-		public bool CompareTag (string t) { return tag == t; }
 
 		// Scene objects only: prefabs kept by the host and destroyed objects are not found.
 		public static GameObject Find (string path)
@@ -153,15 +133,12 @@ namespace UnityEngine
 			foreach (GameObject g in Host.SceneObjects()) if (g.tag == tag && g.activeInHierarchy) return g;
 			return null;
 		}
-		public static GameObject FindWithTag (string tag) { return FindGameObjectWithTag(tag); }
 		public static GameObject[] FindGameObjectsWithTag (string tag)
 		{
 			var list = new List<GameObject>();
 			foreach (GameObject g in Host.SceneObjects()) if (g.tag == tag && g.activeInHierarchy) list.Add(g);
 			return list.ToArray();
 		}
-
-		public void SendMessage (string method) { foreach (Component c in components.ToArray()) Host.Send(c, method); }
 	}
 
 	public class Component : Object
@@ -175,15 +152,12 @@ namespace UnityEngine
 		public T GetComponent<T> () where T : Component { return owner.GetComponent<T>(); }
 		public Component GetComponent (string type) { return owner.GetComponent(type); }
 		public Component[] GetComponentsInChildren (Type type) { return owner.GetComponentsInChildren(type); }
-		public T[] GetComponentsInChildren<T> () where T : Component { return owner.GetComponentsInChildren<T>(); }
 		public Animation animation { get { return owner.animation; } }
 		public AudioSource audio { get { return owner.audio; } }
 		public GUITexture guiTexture { get { return owner.guiTexture; } }
 		public Collider collider { get { return owner.collider; } }
 		public Renderer renderer { get { return owner.renderer; } }
 		public Rigidbody rigidbody { get { return owner.rigidbody; } }
-		public Camera camera { get { return owner.camera; } }
-		public bool CompareTag (string t) { return owner.tag == t; }
 
 		// Copies what Instantiate copies: public and [SerializeField] fields of the component.
 		internal virtual void CopyTo (Component copy, Func<object, object> map)
@@ -202,20 +176,14 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		[NonSerialized] internal bool awoken, started;
-		public bool isActiveAndEnabled { get { return enabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
 		internal readonly List<Host.Timer> invokes = new List<Host.Timer>();
 		internal readonly List<Host.Routine> routines = new List<Host.Routine>();
-		public bool useGUILayout = true;
 
 		public void Invoke (string method, float time) { invokes.Add(new Host.Timer { method = method, at = Time.time + time }); }
-		public void InvokeRepeating (string method, float time, float rate) { invokes.Add(new Host.Timer { method = method, at = Time.time + time, rate = rate }); }
-		public void CancelInvoke () { invokes.Clear(); }
-		public void CancelInvoke (string method) { invokes.RemoveAll(i => i.method == method); }
-		public bool IsInvoking (string method) { return invokes.Exists(i => i.method == method); }
 
 		public Coroutine StartCoroutine (IEnumerator routine)
 		{
@@ -229,14 +197,12 @@ namespace UnityEngine
 			MethodInfo m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			return StartCoroutine((IEnumerator)m.Invoke(this, null));
 		}
-		public void StopAllCoroutines () { routines.Clear(); }
 
 		public static void print (object message) { Debug.Log(message); }
 	}
 
 	public class Coroutine {}
-	public class YieldInstruction {}
-	public sealed class WaitForSeconds : YieldInstruction
+	public sealed class WaitForSeconds
 	{
 		internal float seconds;
 		public WaitForSeconds (float seconds) { this.seconds = seconds; }
@@ -307,13 +273,6 @@ namespace UnityEngine
 			Quaternion q = Quaternion.Euler(euler);
 			if (space == Space.Self) localRotation = localRotation * q; else rotation = q * rotation;
 		}
-		public void Rotate (Vector3 axis, float angle) { localRotation = localRotation * Quaternion.AngleAxis(angle, axis); }
-		public void RotateAround (Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis(angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
 		public void LookAt (Vector3 target) { if ((target - position).sqrMagnitude > 1e-9f) rotation = Quaternion.LookRotation(target - position); }
 		public void LookAt (Transform target) { LookAt(target.position); }
 
@@ -330,7 +289,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild (string name) { return Find(name); }
 
 		internal override void CopyTo (Component copy, Func<object, object> map)
 		{
@@ -382,7 +340,7 @@ namespace UnityEngine
 
 		static GameObject CopyTree (GameObject o, Transform parent, Dictionary<object, object> map)
 		{
-			var g = new GameObject(o.name) { tag = o.tag, layer = o.layer, activeSelfValue = o.activeSelfValue };
+			var g = new GameObject(o.name) { tag = o.tag, activeSelfValue = o.activeSelfValue };
 			map[o] = g;
 			map[o.transform] = g.transform;
 			if (parent != null) { Host.roots.Remove(g); g.transform.parentValue = parent; parent.children.Add(g.transform); }

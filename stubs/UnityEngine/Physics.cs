@@ -75,12 +75,6 @@ namespace UnityEngine
 		internal override Vector3 HalfSize { get { return size * 0.5f; } }
 	}
 
-	public class SphereCollider : Collider
-	{
-		public float radius = 0.5f;
-		internal override Vector3 HalfSize { get { return Vector3.one * radius; } }
-	}
-
 	public class CapsuleCollider : Collider
 	{
 		public float radius = 0.5f;
@@ -88,21 +82,16 @@ namespace UnityEngine
 		internal override Vector3 HalfSize { get { return new Vector3(radius, Math.Max(radius, height / 2), radius); } }
 	}
 
-	public class MeshCollider : BoxCollider {}
-
 	public class CharacterController : CapsuleCollider
 	{
 		public bool isGrounded { get; private set; }
-		public Vector3 velocity { get; private set; }
 
-		public CollisionFlags Move (Vector3 motion)
+		public void Move (Vector3 motion)
 		{
 			Vector3 p = transform.position + motion;
 			isGrounded = p.y <= 0;
 			if (isGrounded) p.y = 0;
-			velocity = Time.deltaTime > 0 ? (p - transform.position) / Time.deltaTime : Vector3.zero;
 			transform.position = p;
-			return isGrounded ? CollisionFlags.Below : CollisionFlags.None;
 		}
 
 		// A per-second speed, with gravity; y of the speed is ignored, as in the engine.
@@ -115,7 +104,6 @@ namespace UnityEngine
 		}
 		float fall;
 	}
-	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
 
 	public static class Physics
 	{
@@ -187,8 +175,6 @@ namespace UnityEngine
 	{
 		public bool isKinematic;
 		public bool freezeRotation;
-		public bool useGravity = true;
-		public Vector3 velocity;
 	}
 
 	public class Renderer : Component
@@ -196,12 +182,10 @@ namespace UnityEngine
 		public bool enabled = true;
 	}
 	public class MeshRenderer : Renderer {}
-	public class SkinnedMeshRenderer : Renderer {}
 
 	public class Camera : Behaviour
 	{
 		public float fieldOfView = 60f;
-		public float nearClipPlane = 0.3f;
 
 		public static Camera main
 		{
@@ -225,7 +209,6 @@ namespace UnityEngine
 			Vector3 local = new Vector3((p.x * 2 - 1) * th * Aspect, (p.y * 2 - 1) * th, 1);
 			return new Ray(transform.position, transform.TransformDirection(local));
 		}
-		public Ray ScreenPointToRay (Vector3 p) { return ViewportPointToRay(new Vector3(p.x / Screen.width, p.y / Screen.height, 0)); }
 
 		public Vector3 WorldToScreenPoint (Vector3 world)
 		{
@@ -238,27 +221,19 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
-		public float length = 1f;
-		public AudioClip () {}
 		public AudioClip (string name) { this.name = name; }
 	}
 
 	public class AudioSource : Behaviour
 	{
-		/// <summary>Each sound that played, "name volume", for the host to read.</summary>
+		/// <summary>The name of each sound that played, for the host to read.</summary>
 		public static readonly List<string> played = new List<string>();
-		public AudioClip clip;
-		public float volume = 1f;
-		public bool loop;
 
-		public void PlayOneShot (AudioClip clip) { PlayOneShot(clip, 1f); }
 		public void PlayOneShot (AudioClip clip, float volumeScale)
 		{
 			// A disabled source plays nothing, as in the engine.
 			if (enabled && gameObject.activeInHierarchy && clip != null) played.Add(clip.name);
 		}
-		public void Play () { if (enabled && gameObject.activeInHierarchy && clip != null) played.Add(clip.name); }
-		public void Stop () {}
 		public static void PlayClipAtPoint (AudioClip clip, Vector3 position, float volume) { if (clip != null) played.Add(clip.name); }
 	}
 
