@@ -102,7 +102,7 @@ public static class Scenes
 		}
 		GameObject sword = Make("sword", archer.transform);
 		Make("RayPoint", new Vector3(0, 1.4f, 0.5f), archer.transform);
-		GameObject horse = Make("Horse", new Vector3(3, 0, 0), null);
+		GameObject horse = Make("Horse", new Vector3(3, 0, 0), player.transform);
 		GameObject saddle = Make("horseSaddle", horse.transform, typeof(MeshRenderer));
 		Make("horseSaddle", saddle.transform, typeof(MeshRenderer));
 		Path(horse.transform, "Bip01/Bip01 Pelvis/Bip01 Spine/Bip01 Spine1");
@@ -193,6 +193,8 @@ public static class Scenes
 		Prefabs(s, n => Animal(n, "Wolf"), "wolf1=STANDARD_WOLF1", "wolf2=STANDARD_WOLF2", "wolf3=STANDARD_WOLF3", "wolf4=STANDARD_WOLF4", "wolf5=STANDARD_WOLF5", "wolf6=STANDARD_WOLF6", "wolf11=STANDARD_WOLF7");
 		Prefabs(s, n => Animal(n, "Bear"), "bear11=BEAR1", "bear22=BEAR2");
 		s.quiver11 = Quiver();
+		// The dog that the archer has to find, some way ahead of the start.
+		Make("Dog", new Vector3(0, 0, 12), null, typeof(dogFindScript));
 	}
 
 	public static GameObject Quiver ()

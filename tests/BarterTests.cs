@@ -27,7 +27,7 @@ public class BarterTests : Play
 	static Rect Take { get { return new Rect(Screen.width * 0.44f, Screen.height * 0.6f, Screen.width * 0.125f, Screen.width * 0.065f); } }
 
 	[Fact]
-	public void LevelFiveHudDrainsThirstGreysTheScreenAndKillsTheArcherAtZero ()
+	public void LevelFiveHudDrainsThirstGreysTheScreenAndKillsTheArcherAtZeroWideningTheView ()
 	{
 		Walk();
 		StartLevel(5);
@@ -52,6 +52,8 @@ public class BarterTests : Play
 		Assert.False(Find<PlayerRelativeControl>("Player").enabled);
 		Assert.True(GameController.levelFailed);
 		Assert.Equal(0.2f, Time.timeScale);
+		Host.Run(2f);
+		Assert.True(Camera.main.fieldOfView > 90);
 	}
 
 	[Fact]
@@ -189,7 +191,7 @@ public class BarterTests : Play
 	}
 
 	[Fact]
-	public void TouchHandlerNewAddsKillsOnOpeningAndTradesAStagDroppedNearTheOtherSide ()
+	public void TouchHandlerNewSeedsThePlayersStagsOnEachOpeningAndTradesAStagDroppedNearTheOtherSide ()
 	{
 		PlayerPrefs.SetInt("NoOfStags", 1);
 		PlayerPrefs.SetInt("NoOfStagsPlayer", 1);
@@ -198,12 +200,15 @@ public class BarterTests : Play
 		TouchHandlerNew t = Find<TouchHandlerNew>("TouchHandlerNew");
 		TouchHandlerNew.isBarter = true;
 		Host.Step(2);
-		Assert.Equal(2, PlayerPrefs.GetInt("NoOfStagsPlayer"));
+		Assert.Equal(1, PlayerPrefs.GetInt("NoOfStagsPlayer"));
 		Drag(t.rectStagImg1[0].center, t.rectStartStag.center);
 		Assert.Equal(0, PlayerPrefs.GetInt("NoOfStagsVillagers"));
 		Assert.Equal(2, PlayerPrefs.GetInt("NoOfStags"));
 		Click(Done);
 		Assert.Equal(2, FireButton.noOfStags);
 		Assert.False(TouchHandlerNew.isBarter);
+		TouchHandlerNew.isBarter = true;
+		Host.Step(2);
+		Assert.Equal(2, PlayerPrefs.GetInt("NoOfStagsPlayer"));
 	}
 }

@@ -51,7 +51,7 @@ public class HuntingTests : Play
 	}
 
 	[Fact]
-	public void TwoHitsKillAStagThatFleesAfterTheFirst ()
+	public void TwoHitsKillAStagThatFleesAfterTheFirstAndFallsWhereItDies ()
 	{
 		StartLevel(1);
 		Transform stag = GameObject.Find("StagPrefab2(Clone)").transform;
@@ -67,6 +67,10 @@ public class HuntingTests : Play
 		Assert.Equal(1, FireButton.noOfDeath);
 		Assert.Equal(1, FireButton.noOfStags);
 		Assert.Contains("DeerDeathSound", AudioSource.played);
+		Vector3 fell = stag.position;
+		Host.Run(0.3f);
+		Assert.Equal(fell, stag.position);
+		Assert.True(stag.animation.IsPlaying("death") && !stag.animation.IsPlaying("run"));
 	}
 
 	static void Practice ()
@@ -155,27 +159,31 @@ public class HuntingTests : Play
 	}
 
 	[Fact]
-	public void DeadSeagullComesBackAtItsPointAfterEightSeconds ()
+	public void DeadSeagullTakesNoSecondDeathAndComesBackAtItsPointAfterEightSeconds ()
 	{
 		StartLevel(4);
-		Shoot(Spawned("SEAGULL1"));
+		Transform gull = Spawned("SEAGULL1");
+		Shoot(gull);
+		float dead = Time.time;
 		Assert.Equal(1, FireButton.noOfDeathSG);
-		Host.Run(6.5f);
+		Shoot(gull);
+		Assert.Equal(1, FireButton.noOfDeathSG);
+		Host.Run(dead + 6.5f - Time.time);
 		Assert.Single(GameObject.FindGameObjectsWithTag("Seagull"), g => g.name == "SEAGULL1(Clone)");
 		Host.Run(1f);
 		Assert.Equal(2, System.Array.FindAll(GameObject.FindGameObjectsWithTag("Seagull"), g => g.name == "SEAGULL1(Clone)").Length);
 	}
 
 	[Fact]
-	public void DeadWolfOfLevelFiveComesBackAfterFifteenSeconds ()
+	public void DeadFourthWolfOfLevelFiveComesBackAfterFifteenSeconds ()
 	{
 		StartLevel(5);
-		Shoot(Spawned("STANDARD_WOLF4"));
+		Shoot(Spawned("STANDARD_WOLF7"));
 		Assert.Contains("wolfdeathsound", AudioSource.played);
 		Host.Run(13.5f);
-		Assert.Single(GameObject.FindGameObjectsWithTag("Wolf"), g => g.name == "STANDARD_WOLF4(Clone)");
+		Assert.Single(GameObject.FindGameObjectsWithTag("Wolf"), g => g.name == "STANDARD_WOLF7(Clone)");
 		Host.Run(1f);
-		Assert.Equal(2, System.Array.FindAll(GameObject.FindGameObjectsWithTag("Wolf"), g => g.name == "STANDARD_WOLF4(Clone)").Length);
+		Assert.Equal(2, System.Array.FindAll(GameObject.FindGameObjectsWithTag("Wolf"), g => g.name == "STANDARD_WOLF7(Clone)").Length);
 	}
 
 	[Fact]
@@ -212,13 +220,15 @@ public class HuntingTests : Play
 	}
 
 	[Fact]
-	public void DogWithinFourUnitsCompletesTheMission ()
+	public void WalkingUpToTheSnowLevelsDogCompletesTheMission ()
 	{
-		StartLevel(1);
-		GameObject dog = Scenes.Make("Dog", new Vector3(0, 0, 6), null, typeof(dogFindScript));
+		StartLevel(3);
+		Transform player = GameObject.Find("Player").transform, dog = GameObject.Find("Dog").transform;
 		Host.Run(2f);
 		Assert.False(GameController.missionComplete);
-		dog.transform.position = new Vector3(0, 0, 3);
+		Input.SetTouches(new Touch { fingerId = 0, position = new Vector2(192, 390), phase = TouchPhase.Stationary });
+		for (int i = 0; i < 600 && (player.position - dog.position).magnitude >= 4; i++) Host.Step(1);
+		Input.SetTouches();
 		Host.Run(1.4f);
 		Assert.False(GameController.missionComplete);
 		Host.Run(0.2f);

@@ -146,7 +146,7 @@ public class LevelTests : Play
 	}
 
 	[Fact]
-	public void FieldOfViewFollowsShootingDyingAndSniperView ()
+	public void FieldOfViewFollowsShootingAndSniperView ()
 	{
 		StartLevel(1);
 		Camera cam = Camera.main;
@@ -157,10 +157,6 @@ public class LevelTests : Play
 		GameController.isSnipper = true;
 		Host.Run(1f);
 		Assert.True(cam.fieldOfView < 25);
-		archer.Play("die1", PlayMode.StopAll);
-		archer["die1"].wrapMode = WrapMode.Loop;
-		Host.Run(1f);
-		Assert.True(cam.fieldOfView > 90);
 	}
 
 	[Fact]

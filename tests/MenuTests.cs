@@ -79,6 +79,21 @@ public class MenuTests : Play
 	}
 
 	[Fact]
+	public void LevelEnteredJustAfterTheMenuArcherHitsAStagStillDrawsTheBow ()
+	{
+		MainMenu menu = OpenMenu();
+		for (int i = 0; i < 600 && !EnemyProjectile.playerHit; i++) Host.Step(1);
+		Assert.True(EnemyProjectile.playerHit);
+		Click(menu.rectHuntNormal);
+		Click(LevelButton(1));
+		Click(menu.rectEnterNormal);
+		Host.Run(3.1f);
+		Click(IntroOk);
+		Host.Run(1f);
+		Assert.True(GameObject.Find("ArcherPlayer").animation.IsPlaying("shoot"));
+	}
+
+	[Fact]
 	public void TestScreenPlayButtonLoadsSceneOne ()
 	{
 		Scenes.Make("Test", null, typeof(test));

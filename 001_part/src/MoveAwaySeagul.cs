@@ -39,11 +39,12 @@ public class MoveAwaySeagul : MonoBehaviour {
 	}
 
 	void Update () {
-		// Disabling takes effect from the next frame, so the rest of this Update still runs once.
+		// The rest of this Update is skipped, so the death clip plays out.
 		// The toggle is disabled too, or it would enable this script again.
 		if (gameObject.animation.IsPlaying("inAirDeathGoToFall")){ //if the gas tower has killed the seagull, stop its scripts from running
 			gameObject.GetComponent<PatrolMoveToggle>().enabled = false;
 			gameObject.GetComponent<MoveAwaySeagul>().enabled = false;
+			return;
 		}
 		
 		CheckStatus();

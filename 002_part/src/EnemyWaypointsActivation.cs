@@ -43,10 +43,10 @@ public class EnemyWaypointsActivation : MonoBehaviour
 				MonoBehaviour.print(EnemyCollectionActive);
 			}
 		}
-		else
+		else if (EnemyCollectionActive == 6)
 		{
-			// This branch runs every frame after the waves are cleared, until DisableScript turns
-			// the script off. Until then it queues a new pair of Invokes each frame.
+			// This branch runs once after the waves are cleared: the count moves past 6.
+			this.EnemyCollectionActive++;
 			MonoBehaviour.print("waypoint enemies dead");
 			playerRelativeControlScript.enabled = false;
 			player.parent = cameraPivotParent;

@@ -225,6 +225,7 @@ public class FireButton : MonoBehaviour {
 				jump = false;
 				playIdleNow = true;
 				startFireSound = true;
+				EnemyProjectile.playerHit = false;
 				MAX_HEALTH = 1000f;
 
 		rectFire = new Rect (      (Screen.width * .8f),(Screen.height * .05f),(Screen.width * .15f),(Screen.width * .15f));
@@ -603,6 +604,10 @@ public class FireButton : MonoBehaviour {
 			noOfDeath++;
 			noOfStags++;
 			deathSound = DeerDeathSound;
+			// A dead stag stops fleeing where it fell.
+			Behaviour flee = (Behaviour)animal.GetComponent("hitMoveDestIns" + animal.tag.Substring(4));
+			if(flee != null)
+				flee.enabled = false;
 		}
 	}
 	else if(animal.name.StartsWith("RABBIT"))
@@ -624,6 +629,9 @@ public class FireButton : MonoBehaviour {
 	}
 	else
 		return;
+	// A dead animal's body takes no second arrow.
+	if(deathSound != null)
+		hit1.collider.enabled = false;
 	if(deathSound != null && PlayerPrefs.GetString("MusicOn") == "True")
 		audio.PlayOneShot(deathSound, 1);
 	GameObject blood = (GameObject)Instantiate(prefebBlood, hit1.point, Quaternion.identity);

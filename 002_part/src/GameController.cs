@@ -418,7 +418,7 @@ public class GameController : MonoBehaviour {
 		// Time.deltaTime, so the zoom freezes while timeScale is 0. A larger factor reaches the
 		// target sooner: 4 per second closes about 6% of the gap each frame at 60 fps.
 		if(GameObject.Find ("ArcherPlayer").animation.IsPlaying("shoot")&&isSnipper==false&&FireButton.SS4Cam ==-1) Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView,65,Time.deltaTime*1);
-		else if(GameObject.Find ("ArcherPlayer").animation.IsPlaying("die1")) Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView,100,Time.deltaTime*4);
+		else if(GameObject.Find ("ArcherPlayer").animation.IsPlaying("die2")) Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView,100,Time.deltaTime*4);
 		else if(GameObject.Find ("ArcherPlayer").animation.IsPlaying("shoot")&&isSnipper) Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView,20,Time.deltaTime*4);
 		else if(GameObject.Find ("ArcherPlayer").animation.IsPlaying("shoot")&&isSnipper==false&&FireButton.SS4Cam !=-1) Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView,35,Time.deltaTime*3);
 		else Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView,65,Time.deltaTime*2);

@@ -92,13 +92,12 @@ public class TouchHandlerNew : MonoBehaviour {
 	public virtual void Update () 
 	{
 
-		// Runs once per barter opening because check is cleared; it adds NoOfStags onto the stored
-		// NoOfStagsPlayer, so each opening grows that total.
+		// Runs once per barter opening because check is cleared; NoOfStagsPlayer is seeded from NoOfStags.
 		if(check && isBarter)
 		{		
 			noOfStagsVillagers=PlayerPrefs.GetInt("NoOfStagsVillagers");
 			noOfStagsPlayer=PlayerPrefs.GetInt("NoOfStags");
-			PlayerPrefs.SetInt("NoOfStagsPlayer",PlayerPrefs.GetInt("NoOfStags")+ PlayerPrefs.GetInt("NoOfStagsPlayer"));
+			PlayerPrefs.SetInt("NoOfStagsPlayer",PlayerPrefs.GetInt("NoOfStags"));
 			PlayerPrefs.Save();
 			check=false;
 		}

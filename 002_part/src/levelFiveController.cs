@@ -165,6 +165,12 @@ public class levelFiveController : MonoBehaviour {
 			iswolf3 = false;
 			Invoke("isWolf3", 16f);
 		}
+		if (iswolf4 && GameObject.Find("STANDARD_WOLF7(Clone)").animation.IsPlaying("death"))
+		{
+			Invoke("Wolf4Inst", 15f);
+			iswolf4 = false;
+			Invoke("isWolf4", 16f);
+		}
 	}
 	
 	/// <summary>
