@@ -629,11 +629,13 @@ public class FireButton : MonoBehaviour {
 	}
 	else
 		return;
-	// A dead animal's body takes no second arrow.
 	if(deathSound != null)
+	{
+		// A dead animal's body takes no second arrow.
 		hit1.collider.enabled = false;
-	if(deathSound != null && PlayerPrefs.GetString("MusicOn") == "True")
-		audio.PlayOneShot(deathSound, 1);
+		if(PlayerPrefs.GetString("MusicOn") == "True")
+			audio.PlayOneShot(deathSound, 1);
+	}
 	GameObject blood = (GameObject)Instantiate(prefebBlood, hit1.point, Quaternion.identity);
 	transformBlood = blood.transform;
 }
