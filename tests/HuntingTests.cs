@@ -145,21 +145,27 @@ public class HuntingTests : Play
 	}
 
 	[Fact]
-	public void RabbitDeathGivesFourArrowsAndANewRabbitOncePerFiveSeconds ()
+	public void EachRabbitDeathCopiesIncludedGivesFourArrowsAndANewRabbitOncePerFiveSeconds ()
 	{
 		StartLevel(1);
-		FireButton.Playerhealth = 5;
-		Shoot(Spawned("RABBIT1"));
-		Assert.Equal(1, FireButton.noOfRabbits);
-		Assert.Equal(8, FireButton.Playerhealth);
-		Assert.Equal(2, GameObject.FindGameObjectsWithTag("RABBIT1").Length);
-		Assert.False(Find<newController>("Controller").israbbit);
-		Host.Run(5f);
-		Assert.True(Find<newController>("Controller").israbbit);
+		for (int i = 0; i < 10; i++) Shoot();
+		var controller = Find<newController>("Controller");
+		// Both rabbits stand at the first stag point, so each shot there kills the one in front:
+		// RABBIT1, then RABBIT2, then a copy.
+		for (int kill = 1; kill <= 3; kill++)
+		{
+			Shoot(Spawned("RABBIT1"));
+			Assert.Equal(kill, FireButton.noOfRabbits);
+			Assert.Equal(2 + 3 * kill, FireButton.Playerhealth);
+			Assert.Equal(2, GameObject.FindGameObjectsWithTag("RABBIT1").Concat(GameObject.FindGameObjectsWithTag("RABBIT2")).Count(r => r.collider.enabled));
+			Assert.False(controller.israbbit);
+			Host.Run(5f);
+			Assert.True(controller.israbbit);
+		}
 	}
 
 	[Fact]
-	public void DeadSeagullTakesNoSecondDeathAndComesBackAtItsPointAfterEightSeconds ()
+	public void DeadSeagullTakesNoSecondDeathAndMakesWayAfterEightSecondsForACopyThatDiesInTurn ()
 	{
 		StartLevel(4);
 		Transform gull = Spawned("SEAGULL1");
@@ -169,21 +175,48 @@ public class HuntingTests : Play
 		Shoot(gull);
 		Assert.Equal(1, FireButton.noOfDeathSG);
 		Host.Run(dead + 6.5f - Time.time);
-		Assert.Single(GameObject.FindGameObjectsWithTag("Seagull"), g => g.name == "SEAGULL1(Clone)");
+		Assert.Equal(gull, Spawned("SEAGULL1"));
 		Host.Run(1f);
-		Assert.Equal(2, System.Array.FindAll(GameObject.FindGameObjectsWithTag("Seagull"), g => g.name == "SEAGULL1(Clone)").Length);
+		Assert.True(gull == null);
+		Transform copy = Spawned("SEAGULL1");
+		Shoot(copy);
+		Assert.Equal(2, FireButton.noOfDeathSG);
+		Host.Run(8f);
+		Assert.True(copy == null);
+		Assert.NotNull(Spawned("SEAGULL1"));
 	}
 
 	[Fact]
-	public void DeadFourthWolfOfLevelFiveComesBackAfterFifteenSeconds ()
+	public void DeadFourthWolfOfLevelFiveMakesWayAfterFifteenSecondsForACopyThatDiesInTurn ()
 	{
 		StartLevel(5);
-		Shoot(Spawned("STANDARD_WOLF7"));
+		Transform wolf = Spawned("STANDARD_WOLF7");
+		Shoot(wolf);
 		Assert.Contains("wolfdeathsound", AudioSource.played);
 		Host.Run(13.5f);
-		Assert.Single(GameObject.FindGameObjectsWithTag("Wolf"), g => g.name == "STANDARD_WOLF7(Clone)");
+		Assert.Equal(wolf, Spawned("STANDARD_WOLF7"));
 		Host.Run(1f);
-		Assert.Equal(2, System.Array.FindAll(GameObject.FindGameObjectsWithTag("Wolf"), g => g.name == "STANDARD_WOLF7(Clone)").Length);
+		Assert.True(wolf == null);
+		Transform copy = Spawned("STANDARD_WOLF7");
+		Shoot(copy);
+		Host.Run(15f);
+		Assert.True(copy == null);
+		Assert.NotNull(Spawned("STANDARD_WOLF7"));
+	}
+
+	[Fact]
+	public void LevelFiveStagsCopyDiesToTwoArrows ()
+	{
+		StartLevel(5);
+		Shoot(Spawned("StagPrefab7"));
+		Shoot(Spawned("StagPrefab7"));
+		Assert.Equal(1, FireButton.noOfDeath);
+		Host.Run(15f);
+		Transform copy = Spawned("StagPrefab7");
+		Shoot(copy);
+		Shoot(copy);
+		Assert.True(copy.animation.IsPlaying("death"));
+		Assert.Equal(2, FireButton.noOfDeath);
 	}
 
 	[Fact]

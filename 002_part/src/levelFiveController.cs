@@ -94,7 +94,7 @@ public class levelFiveController : MonoBehaviour {
 	{
 		// Find looks up the "(Clone)" name Unity gives an instantiated prefab, so the prefab asset
 		// names must match these strings. It returns the first match when several objects share a
-		// name.
+		// name, so each respawn method removes the dead body before making its copy.
 		if (isStag1 && GameObject.Find("StagPrefab6(Clone)").animation.IsPlaying("death"))
 		{
 			// The flag is cleared in the same frame; otherwise every frame of the death animation
@@ -178,61 +178,76 @@ public class levelFiveController : MonoBehaviour {
 	/// </summary>
 	public virtual void Stag1Inst ()
 	{
+		Destroy(GameObject.Find("StagPrefab6(Clone)"));
+		FireButton.staghealth1 = 2;
 		Instantiate(Stag1, Point1.transform.position, Point1.transform.rotation);
 	}
 	
 	public virtual void Stag2Inst ()
 	{
+		Destroy(GameObject.Find("StagPrefab7(Clone)"));
+		FireButton.staghealth2 = 2;
 		Instantiate(Stag2, Point2.transform.position, Point2.transform.rotation);
 	}
 	
 	public virtual void Stag3Inst ()
 	{
+		Destroy(GameObject.Find("StagPrefab8(Clone)"));
+		FireButton.staghealth3 = 2;
 		Instantiate(Stag3, Point3.transform.position, Point3.transform.rotation);
 	}
 	
 	public virtual void Rabbit1Inst ()
 	{
+		Destroy(GameObject.Find("RABBIT3(Clone)"));
 		Instantiate(rabbit1, Point4.transform.position, Point4.transform.rotation);
 	}
 	
 	public virtual void Rabbit2Inst ()
 	{
+		Destroy(GameObject.Find("RABBIT4(Clone)"));
 		Instantiate(rabbit2, Point5.transform.position, Point5.transform.rotation);
 	}
 	
 	public virtual void Rabbit3Inst ()
 	{
+		Destroy(GameObject.Find("RABBIT5(Clone)"));
 		Instantiate(rabbit3, Point6.transform.position, Point6.transform.rotation);
 	}
 	
 	public virtual void Rabbit4Inst ()
 	{
+		Destroy(GameObject.Find("RABBIT6(Clone)"));
 		Instantiate(rabbit4, Point7.transform.position, Point7.transform.rotation);
 	}
 	
 	public virtual void Rabbit5Inst ()
 	{
+		Destroy(GameObject.Find("RABBIT7(Clone)"));
 		Instantiate(rabbit5, Point8.transform.position, Point8.transform.rotation);
 	}
 	
 	public virtual void Wolf1Inst ()
 	{
+		Destroy(GameObject.Find("STANDARD_WOLF4(Clone)"));
 		Instantiate(wolf1, Point9.transform.position, Point9.transform.rotation);
 	}
 	
 	public virtual void Wolf2Inst ()
 	{
+		Destroy(GameObject.Find("STANDARD_WOLF5(Clone)"));
 		Instantiate(wolf2, Point10.transform.position, Point10.transform.rotation);
 	}
 	
 	public virtual void Wolf3Inst ()
 	{
+		Destroy(GameObject.Find("STANDARD_WOLF6(Clone)"));
 		Instantiate(wolf3, Point11.transform.position, Point11.transform.rotation);
 	}
 	
 	public virtual void Wolf4Inst ()
 	{
+		Destroy(GameObject.Find("STANDARD_WOLF7(Clone)"));
 		Instantiate(wolf4, Point12.transform.position, Point12.transform.rotation);
 	}
 	

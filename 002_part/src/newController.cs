@@ -40,7 +40,7 @@ public class newController : MonoBehaviour
 	{
 		// GameObject.Find matches the instance name Unity gives a spawned prefab, so the rabbit
 		// prefab must be named RABBIT1 for this lookup to succeed; a respawned copy carries the
-		// same name.
+		// same name, so the dead body goes when the reward opens again and Find then sees the copy.
 		if(GameObject.Find("RABBIT1(Clone)").animation.IsPlaying("death") && israbbit)
 		{
 			// Each rabbit kill restores 4 health, capped at 12: at 10 health the sum is 14 and is
@@ -51,6 +51,7 @@ public class newController : MonoBehaviour
 
 			// The replacement rabbit spawns at the first stag spawn point, the same place the
 			// initial rabbits appear.
+			Destroy(GameObject.Find("RABBIT1(Clone)"), 5);
 			Instantiate(rabbit1, stag1T.transform.position, stag1T.transform.rotation);
 			israbbit = false;
 			// While israbbit is false, a death animation still playing on later frames cannot
@@ -64,6 +65,7 @@ public class newController : MonoBehaviour
 			if(FireButton.Playerhealth >12)
 				FireButton.Playerhealth = 12;
 
+			Destroy(GameObject.Find("RABBIT2(Clone)"), 5);
 			Instantiate(rabbit2, stag1T.transform.position, stag1T.transform.rotation);
 			israbbit = false;
 			Invoke("israbbitFunc", 5);

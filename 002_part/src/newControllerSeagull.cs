@@ -115,11 +115,13 @@ public class newControllerSeagull : MonoBehaviour
 
 	public virtual void Seagull5func()
 	{
+		Destroy(GameObject.Find("SEAGULL5(Clone)"));
 		Instantiate(seagull5, start5T.transform.position, start5T.transform.rotation);
 	}
 
 	public virtual void Seagull6func()
 	{
+		Destroy(GameObject.Find("SEAGULL6(Clone)"));
 		Instantiate(seagull6, start6T.transform.position, start6T.transform.rotation);
 	}
 
@@ -129,21 +131,25 @@ public class newControllerSeagull : MonoBehaviour
 	/// </summary>
 	public virtual void Seagull1func()
 	{
+		Destroy(GameObject.Find("SEAGULL1(Clone)"));
 		Instantiate(seagull1, seagull3T.transform.position, seagull3T.transform.rotation);
 	}
 
 	public virtual void Seagull2func()
 	{
+		Destroy(GameObject.Find("SEAGULL2(Clone)"));
 		Instantiate(seagull2, seagull4T.transform.position, seagull4T.transform.rotation);
 	}
 
 	public virtual void Seagull3func()
 	{
+		Destroy(GameObject.Find("SEAGULL3(Clone)"));
 		Instantiate(seagull3, seagull1T.transform.position, seagull1T.transform.rotation);
 	}
 
 	public virtual void Seagull4func()
 	{
+		Destroy(GameObject.Find("SEAGULL4(Clone)"));
 		Instantiate(seagull4, seagull2T.transform.position, seagull2T.transform.rotation);
 	}
 
