@@ -133,8 +133,8 @@ public class EnemyProjectile : MonoBehaviour
 			}
 			UnityEngine.Object.Destroy(this.gameObject, 1f);
 		}
-		// This block and the two after it match the same name, so one hit on StagPrefab6 runs all
-		// three. The first two each add to stagsHit, so the count rises by 2.
+		// This block and the two after it match the same name; as one else-if chain, one hit on
+		// StagPrefab6 runs only the first.
 		if (other.gameObject.name == "StagPrefab6")
 		{
 			this.gameObject.collider.enabled = false;
@@ -155,7 +155,7 @@ public class EnemyProjectile : MonoBehaviour
 			}
 			UnityEngine.Object.Destroy(this.gameObject, 2f);
 		}
-		if (other.gameObject.name == "StagPrefab6")
+		else if (other.gameObject.name == "StagPrefab6")
 		{
 			this.gameObject.collider.enabled = false;
 			MonoBehaviour.print("arrowHit");
@@ -176,7 +176,7 @@ public class EnemyProjectile : MonoBehaviour
 			}
 			UnityEngine.Object.Destroy(this.gameObject, 2f);
 		}
-		if (other.gameObject.name == "StagPrefab6")
+		else if (other.gameObject.name == "StagPrefab6")
 		{
 			this.gameObject.collider.enabled = false;
 			MonoBehaviour.print("arrowHit");

@@ -351,6 +351,7 @@ public class GameController : MonoBehaviour {
 		isPause=false;
 		
 		score=0;
+		bestScore=PlayerPrefs.GetInt("bestScore");
 		
 		// The health bar size comes from the screen width alone. On a 1280-wide screen it is 212 x
 		// 40 at (6, 32).
@@ -416,7 +417,9 @@ public class GameController : MonoBehaviour {
 		
 		// The order of these tests matters, because the first match wins. Each Lerp uses
 		// Time.deltaTime, so the zoom freezes while timeScale is 0. A larger factor reaches the
-		// target sooner: 4 per second closes about 6% of the gap each frame at 60 fps.
+		// target sooner: 4 per second closes about 6% of the gap each frame at 60 fps. The view
+		// stays as it is once the ragdoll has replaced the archer.
+		if(GameObject.Find ("ArcherPlayer") != null)
 		if(GameObject.Find ("ArcherPlayer").animation.IsPlaying("shoot")&&isSnipper==false&&FireButton.SS4Cam ==-1) Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView,65,Time.deltaTime*1);
 		else if(GameObject.Find ("ArcherPlayer").animation.IsPlaying("die2")) Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView,100,Time.deltaTime*4);
 		else if(GameObject.Find ("ArcherPlayer").animation.IsPlaying("shoot")&&isSnipper) Camera.main.fieldOfView = Mathf.Lerp(Camera.main.fieldOfView,20,Time.deltaTime*4);
@@ -475,9 +478,9 @@ public class GameController : MonoBehaviour {
 		}
 		
 		
-		// The ragdoll replaces the player only when enableHorse is set. The death dialog follows 2
-		// seconds later.
-		if(playerDeath && FireButton.enableHorse){
+		// The ragdoll replaces the player, once, only when enableHorse is set. The death dialog
+		// follows 2 seconds later.
+		if(playerDeath && FireButton.enableHorse && !playerRagdoll.activeSelf){
 			GameObject.Find("ArcherPlayer").SetActive(false);
 			playerRagdoll.SetActive(true);
 			Invoke("DeathDialogueBox",2);
@@ -616,8 +619,9 @@ public class GameController : MonoBehaviour {
 		
 		
 			// OnGUI can run several times per frame, once per GUI event. This drain is applied on
-			// each call, so MAX_HEALTH falls by at least 2 per second whenever the player is not
-			// shooting.
+			// each call, so MAX_HEALTH falls by at least 2 per second whenever the archer is there
+			// and not shooting.
+			if(GameObject.Find("ArcherPlayer") != null)
 			if(!GameObject.Find("ArcherPlayer").animation.IsPlaying("shoot"))
 			MAX_HEALTH -= 2*Time.deltaTime;
 		
@@ -882,7 +886,7 @@ public class GameController : MonoBehaviour {
 				Time.timeScale = 0;
 				
 				
-				// This compares against the bestScore held by this instance and writes it to
+				// This compares against the saved bestScore, loaded in Start, and writes it to
 				// PlayerPrefs when beaten.
 				if (score > bestScore)
 				{

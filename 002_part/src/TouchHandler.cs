@@ -100,6 +100,8 @@ public class TouchHandler : MonoBehaviour {
 		if(check && isBarter){
 		noOfStagsVillagers=PlayerPrefs.GetInt("NoOfStagsVillagers");
 		noOfStagsPlayer=PlayerPrefs.GetInt("NoOfStags");
+		noOfRabbitsVillagers=PlayerPrefs.GetInt("NoOfRabbitsVillagers");
+		noOfRabbitsPlayer=PlayerPrefs.GetInt("NoOfRabbits");
 		// On the first Update after the screen opens, NoOfStagsPlayer is seeded from NoOfStags,
 		// the count the stag loops and labels read from.
 		PlayerPrefs.SetInt("NoOfStagsPlayer",PlayerPrefs.GetInt("NoOfStags"));
@@ -141,6 +143,7 @@ public class TouchHandler : MonoBehaviour {
 			for (var j=PlayerPrefs.GetInt("NoOfRabbits")-1;j>-1;j-- ) {
 				if(rectRabbitImg[j].Contains(mousePosition)){
 					if (Input.GetMouseButtonDown(0)) {
+							calculateBart = true;
 							mousePos = Input.mousePosition;
 							movingObject = true;
 							movingObjectIndex = j;
@@ -207,6 +210,7 @@ public class TouchHandler : MonoBehaviour {
 			for (var j2=rectRabbitImg1.Length-1;j2>-1;j2-- ) {
 				if(rectRabbitImg1[j2].Contains(mousePosition)){
 					if (Input.GetMouseButtonDown(0)) {
+							calculateBart = true;
 							mousePos = Input.mousePosition;
 							movingObject = true;
 							movingObjectIndex = j2;
@@ -344,21 +348,27 @@ public class TouchHandler : MonoBehaviour {
 			}
 			
 			if(name1=="o"){
-				// Rabbit trades have no calculateBart guard, so every overlapping release counts
-				// again.
-				if(rectStartRabbit[0].Overlaps(rectRabbitImg1[movingObjectIndex])){
+				// Rabbit trades take the same calculateBart guard as stags, so a release without a
+				// new grab changes no counts.
+				if(rectStartRabbit[0].Overlaps(rectRabbitImg1[movingObjectIndex]) && calculateBart){
+					calculateBart = false;
 					rectRabbitImg1[movingObjectIndex] = rectStartRabbit[0];
 					noOfRabbitsVillagers--;
+					noOfRabbitsPlayer++;
 					PlayerPrefs.SetInt("NoOfRabbitsVillagers",noOfRabbitsVillagers);
+					PlayerPrefs.SetInt("NoOfRabbits",noOfRabbitsPlayer);
 					PlayerPrefs.Save();
 					}else{
 					rectRabbitImg1[movingObjectIndex] = rectStartRabbit1[0];
 					}
 			}else if(name1=="j"){
-				if(rectStartRabbit1[0].Overlaps(rectRabbitImg[movingObjectIndex])){
+				if(rectStartRabbit1[0].Overlaps(rectRabbitImg[movingObjectIndex]) && calculateBart){
+					calculateBart = false;
 					rectRabbitImg[movingObjectIndex] = rectStartRabbit1[0];
 					noOfRabbitsVillagers++;
+					noOfRabbitsPlayer--;
 					PlayerPrefs.SetInt("NoOfRabbitsVillagers",noOfRabbitsVillagers);
+					PlayerPrefs.SetInt("NoOfRabbits",noOfRabbitsPlayer);
 					PlayerPrefs.Save();
 					}else{
 					rectRabbitImg[movingObjectIndex] = rectStartRabbit[0];
@@ -367,7 +377,9 @@ public class TouchHandler : MonoBehaviour {
 			
 
 			// A gap under 2 pixels between matching player and villager rects snaps the image onto
-			// its counterpart; otherwise it returns to its start rect at the same index.
+			// its counterpart; otherwise it returns to its start rect at the same index. A stag's
+			// index is no item's, so a stag release leaves the items alone.
+			if(name1!="i" && name1!="n"){
 			if(rectQuiverImg1[movingObjectIndex].x-rectQuiverImg[movingObjectIndex].x<2){
 					rectQuiverImg[movingObjectIndex] = rectQuiverImg1[movingObjectIndex];
 					}else{
@@ -412,6 +424,7 @@ public class TouchHandler : MonoBehaviour {
 					}else{
 			rectWaterBottleImg1[movingObjectIndex] = rectStartWater1[movingObjectIndex];
 					}	
+			}
 		}
 		
 	}

@@ -185,8 +185,8 @@ public class TouchHandlerNew : MonoBehaviour {
 			if( name1=="n")
 			{
 				// A drop counts as a trade when the icon's x lands within 20 pixels of the other
-				// side's start rect; y is ignored.
-				if(Mathf.Abs(rectStartStag.x-rectStagImg1[movingObjectIndex].x)<20)
+				// side's start rect; y is ignored. calculateBart, set by the grab, allows one trade.
+				if(Mathf.Abs(rectStartStag.x-rectStagImg1[movingObjectIndex].x)<20 && calculateBart)
 				{
 					rectStagImg1[movingObjectIndex]=rectStartStag;
 					calculateBart=false;
@@ -211,7 +211,7 @@ public class TouchHandlerNew : MonoBehaviour {
 			}
 			if(name1=="i")
 			{
-				if(Mathf.Abs(rectStartStag1.x-rectStagImg[movingObjectIndex].x)<20)
+				if(Mathf.Abs(rectStartStag1.x-rectStagImg[movingObjectIndex].x)<20 && calculateBart)
 				{
 					rectStagImg[movingObjectIndex]=rectStartStag1;
 					calculateBart=false;

@@ -30,9 +30,7 @@ public class hitMoveDestIns1 : MonoBehaviour {
 	public virtual void  Update () {
 		if(destroyAnimals.isStag1)
 		{
-		// Takes whatever FireButton.hit points to one second after the shot; a later shot can
-		// change that target.
-		stag1=FireButton.hit.collider.gameObject;
+		// The stag that the shot hit, kept since the shot, so a later shot does not change it.
 		controller1 = (CharacterController)stag1.GetComponent(typeof(CharacterController));
 		
 // Patrol and mover are disabled so they do not fight the flee rotation and movement.
@@ -59,6 +57,7 @@ destroyAnimals.isStag1=false;
 		// here sets it back to true.
 		if(FireButton.hit.collider.tag=="Stag1" && invokeSet==true)
 		{
+		stag1=FireButton.hit.collider.gameObject;
 		Invoke("stag1Func",1.0f);
 			invokeSet=false;
 		}

@@ -30,8 +30,7 @@ public class hitMoveDestIns2 : MonoBehaviour {
 	public virtual void  Update () {
 if(destroyAnimals.isStag2)
 		{
-		// Stores the hit stag so later frames keep steering it even if FireButton.hit changes.
-		stag2=FireButton.hit.collider.gameObject;
+		// The stag that the shot hit, kept since the shot, so a later shot does not change it.
 		
 		controller2 = (CharacterController)stag2.GetComponent(typeof(CharacterController));
 		 
@@ -60,6 +59,7 @@ destroyAnimals.isStag2=false;
 		// One delayed flee start per component lifetime, since invokeSet is only set in Start.
 		if(FireButton.hit.collider.tag=="Stag2" && invokeSet==true)
 		{
+		stag2=FireButton.hit.collider.gameObject;
 		Invoke("stag2Func",1.0f);
 			invokeSet=false;
 		}

@@ -30,12 +30,12 @@ public class hitMoveDestIns3 : MonoBehaviour {
 	public virtual void  Update () {
 if(destroyAnimals.isStag3)
 		{
-		// Unlike slots 1 and 2, the stag is not stored; every frame rereads FireButton.hit, so a
-		// new shot redirects the flee onto the newly hit object.
-		controller3 = (CharacterController)FireButton.hit.collider.gameObject.GetComponent(typeof(CharacterController));
-		 PatrolBehaviornew patrol3=FireButton.hit.collider.gameObject.GetComponent<PatrolBehaviornew>();
+		// The stag that the shot hit, kept since the shot, so a later shot does not change which
+		// object flees.
+		controller3 = (CharacterController)stag3.GetComponent(typeof(CharacterController));
+		 PatrolBehaviornew patrol3=stag3.GetComponent<PatrolBehaviornew>();
  patrol3.enabled=false; 
- moveaway mover3=FireButton.hit.collider.gameObject.GetComponent<moveaway>();
+ moveaway mover3=stag3.GetComponent<moveaway>();
  mover3.enabled=false;
 	destroyAnimals.isStag3 =false; 
 			destroyAnimals.isStag33=true;
@@ -45,9 +45,9 @@ if(destroyAnimals.isStag3)
 		
 			 // Faces 90 degrees left of the player heading.
 			 float whyy=(moveaway.player.transform.eulerAngles.y -90) ;
-		 Vector3 temp=FireButton.hit.collider.gameObject.transform.eulerAngles;
+		 Vector3 temp=stag3.transform.eulerAngles;
 		 temp.y=whyy; 
-		 FireButton.hit.collider.gameObject.transform.eulerAngles=temp; 
+		 stag3.transform.eulerAngles=temp; 
 		RunAway3();
 		}
 		if(FireButton.Stagbool)
@@ -55,6 +55,7 @@ if(destroyAnimals.isStag3)
 		// invokeSet allows only one delayed start per lifetime.
 		if(FireButton.hit.collider.tag=="Stag3" && invokeSet==true)
 		{
+		stag3=FireButton.hit.collider.gameObject;
 		Invoke("stag3Func",1.0f);
 			invokeSet=false;
 		}
@@ -72,8 +73,8 @@ if(destroyAnimals.isStag3)
 	 moveDirection = transform.TransformDirection(moveDirection);
         // Move direction comes from this object's transform, not the stag's.
         controller3.SimpleMove(moveDirection * 40 * Time.deltaTime);
-		FireButton.hit.collider.gameObject.animation.Stop("walk");
-		FireButton.hit.collider.gameObject.animation.Play("run");
+		stag3.animation.Stop("walk");
+		stag3.animation.Play("run");
 	}
 	
 }

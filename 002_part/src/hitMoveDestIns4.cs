@@ -28,12 +28,12 @@ public class hitMoveDestIns4 : MonoBehaviour {
 	public virtual void  Update () {
 		if(destroyAnimals.isStag4)
 		{
-		// The stag is read from FireButton.hit each frame, so a later shot changes which object
-		// flees.
-		controller4 = (CharacterController)FireButton.hit.collider.gameObject.GetComponent(typeof(CharacterController));
-		 PatrolBehaviornew patrol4=FireButton.hit.collider.gameObject.GetComponent<PatrolBehaviornew>();
+		// The stag that the shot hit, kept since the shot, so a later shot does not change which
+		// object flees.
+		controller4 = (CharacterController)stag4.GetComponent(typeof(CharacterController));
+		 PatrolBehaviornew patrol4=stag4.GetComponent<PatrolBehaviornew>();
  patrol4.enabled=false; 
- moveaway mover4=FireButton.hit.collider.gameObject.GetComponent<moveaway>();
+ moveaway mover4=stag4.GetComponent<moveaway>();
  mover4.enabled=false;
 	destroyAnimals.isStag4=false; 
 			destroyAnimals.isStag44=true;
@@ -42,9 +42,9 @@ public class hitMoveDestIns4 : MonoBehaviour {
 		{
 			 // Faces 90 degrees left of the player heading, reset every frame.
 			 float ryy=(moveaway.player.transform.eulerAngles.y -90) ;
-		 Vector3 temp=FireButton.hit.collider.gameObject.transform.eulerAngles;
+		 Vector3 temp=stag4.transform.eulerAngles;
 		 temp.y=ryy;
-		 FireButton.hit.collider.gameObject.transform.eulerAngles=temp; 
+		 stag4.transform.eulerAngles=temp; 
 		RunAway4();
 		}
 		
@@ -53,6 +53,7 @@ public class hitMoveDestIns4 : MonoBehaviour {
 			// invokeSet allows only one delayed start per lifetime.
 			if(FireButton.hit.collider.tag=="Stag4" && invokeSet==true)
 		{
+		stag4=FireButton.hit.collider.gameObject;
 		
 		Invoke("stag4Func",1.0f);
 			invokeSet=false;
@@ -73,8 +74,8 @@ public class hitMoveDestIns4 : MonoBehaviour {
 	 moveDirection = transform.TransformDirection(moveDirection);
         // Direction comes from this object's transform, not the stag's.
         controller4.SimpleMove(moveDirection * 40 * Time.deltaTime);
-		FireButton.hit.collider.gameObject.animation.Stop("walk");
-		FireButton.hit.collider.gameObject.animation.Play("run");
+		stag4.animation.Stop("walk");
+		stag4.animation.Play("run");
 	}
 	
 }

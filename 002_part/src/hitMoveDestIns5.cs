@@ -27,12 +27,12 @@ public class hitMoveDestIns5 : MonoBehaviour {
 	public virtual void  Update () {
 		if(destroyAnimals.isStag5)
 		{
-		// The stag is read from FireButton.hit each frame, so a later shot changes which object
-		// flees.
-		controller5 = (CharacterController)FireButton.hit.collider.gameObject.GetComponent(typeof(CharacterController));
-		 PatrolBehaviornew patrol5=FireButton.hit.collider.gameObject.GetComponent<PatrolBehaviornew>();
+		// The stag that the shot hit, kept since the shot, so a later shot does not change which
+		// object flees.
+		controller5 = (CharacterController)stag5.GetComponent(typeof(CharacterController));
+		 PatrolBehaviornew patrol5=stag5.GetComponent<PatrolBehaviornew>();
  patrol5.enabled=false; 
- moveaway mover5=FireButton.hit.collider.gameObject.GetComponent<moveaway>();
+ moveaway mover5=stag5.GetComponent<moveaway>();
  mover5.enabled=false;
 	destroyAnimals.isStag5=false; 
 			destroyAnimals.isStag55=true;
@@ -42,9 +42,9 @@ public class hitMoveDestIns5 : MonoBehaviour {
 		
 			 // Faces 90 degrees left of the player heading, reset every frame.
 			 float ryyy=(moveaway.player.transform.eulerAngles.y -90) ;
-		 Vector3 temp=FireButton.hit.collider.gameObject.transform.eulerAngles;
+		 Vector3 temp=stag5.transform.eulerAngles;
 		 temp.y=ryyy; 
-		 FireButton.hit.collider.gameObject.transform.eulerAngles=temp; 
+		 stag5.transform.eulerAngles=temp; 
 		RunAway5();
 		}
 		if(FireButton.Stagbool)
@@ -52,6 +52,7 @@ public class hitMoveDestIns5 : MonoBehaviour {
 		// invokeSet allows only one delayed start per lifetime.
 		if(FireButton.hit.collider.tag=="Stag5" && invokeSet==true)
 		{
+		stag5=FireButton.hit.collider.gameObject;
 		Invoke("stag5Func",1.0f);
 			invokeSet=false;
 		}
@@ -69,8 +70,8 @@ public class hitMoveDestIns5 : MonoBehaviour {
 	 moveDirection = transform.TransformDirection(moveDirection);
         // Direction comes from this object's transform, not the stag's.
         controller5.SimpleMove(moveDirection * 40 * Time.deltaTime);
-		FireButton.hit.collider.gameObject.animation.Stop("walk");
-		FireButton.hit.collider.gameObject.animation.Play("run");
+		stag5.animation.Stop("walk");
+		stag5.animation.Play("run");
 	}
 	
 }
