@@ -15,6 +15,7 @@ public class DrawWaypointGizmos_Script : MonoBehaviour
 	{
 		// The list includes this object's own Transform first, so the first line starts at the
 		// parent.
+		this.lastWayPoint = gameObject.transform.position;
 		Component[] componentsInChildren = gameObject.GetComponentsInChildren(typeof(Transform));
 		Component[] array = componentsInChildren;
 		int i = 0;
@@ -24,8 +25,7 @@ public class DrawWaypointGizmos_Script : MonoBehaviour
 			Transform child = (Transform)array[i];
 			Gizmos.DrawSphere(child.position, 0.2f);
 			Gizmos.color = Color.white;
-			// lastWayPoint is never reset between calls, so each redraw begins its line from the
-			// last child of the previous pass.
+			// lastWayPoint is reset at each pass, so each redraw begins its line at the parent.
 			Gizmos.DrawLine(this.lastWayPoint, child.position);
 			this.lastWayPoint = child.position;
 		}

@@ -401,7 +401,7 @@ public class PlayerRelativeControl : MonoBehaviour
                     camAdjust = true;
                     if (!GameObject.Find("ArcherPlayer").animation.IsPlaying("shoot") && !GameObject.Find("ArcherPlayer").animation.IsPlaying("die1"))
                         walksound();
-                    if (moveJoystick.position.x > 0 || Input.GetAxis("Horizontal") != 0)
+                    if (moveJoystick.position.x > 0 || Input.GetAxis("Horizontal") > 0)
                     {
                         FireButton.controller = true;
                         camAdjust = true;

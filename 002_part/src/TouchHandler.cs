@@ -63,10 +63,10 @@ public class TouchHandler : MonoBehaviour {
 	int x = 0;
 	public Touch touch;
 	/// <summary>
-	/// Read once when the object is made, so later resolution changes do not move the layout.
+	/// Read once in Start, so later resolution changes do not move the layout.
 	/// </summary>
-	float SW = Screen.width;
-	float SH = Screen.height;
+	float SW;
+	float SH;
 	public bool calculateBart = true;
 
 
@@ -76,6 +76,8 @@ public class TouchHandler : MonoBehaviour {
 	/// mark a completed trade.
 	/// </summary>
 	public void Start () {
+		SW = Screen.width;
+		SH = Screen.height;
 		check = true;
 		isDraw = false;
 		rectStartStag[0]=rectStagImg[0];

@@ -37,10 +37,9 @@ public class TouchHandlerNew : MonoBehaviour {
 	[System.NonSerialized]
 	public static bool check=false;
 	/// <summary>
-	/// Captured once when the component is created, so a later resolution change does not move the
-	/// layout.
+	/// Captured once in Start, so a later resolution change does not move the layout.
 	/// </summary>
-	float SW=Screen.width,SH=Screen.height;
+	float SW,SH;
 	
 	public bool calculateBart=true;
 	[System.NonSerialized]
@@ -52,6 +51,8 @@ public class TouchHandlerNew : MonoBehaviour {
 	/// </summary>
 	public virtual void Start () 
 	{
+		SW=Screen.width;
+		SH=Screen.height;
 		check=true;
 		
 		isBarter=false;

@@ -7,7 +7,7 @@ public class dont : MonoBehaviour {
 	public GameObject banner;
 	
 	public virtual void  Start () {
-	
+	Main();
 	}
 	
 
@@ -18,7 +18,8 @@ public class dont : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Unity does not call Main on a MonoBehaviour, so this runs only if invoked elsewhere.
+	/// Unity does not call Main on a MonoBehaviour, so Start calls it: the banner outlives a scene
+	/// load.
 	/// </summary>
 	public virtual void  Main () {
 	DontDestroyOnLoad(banner);

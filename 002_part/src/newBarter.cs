@@ -35,6 +35,7 @@ public class newBarter : MonoBehaviour
     /// Start each session.
     /// </summary>
     float tempStags, tempRabbits, tempQuiver, tempMilk, tempWater, tempArrows;
+    int Mcounter, Wcounter;
     int noOfStagsPlayer, noOfRabbitsPlayer, noOfQuiverPlayer, noOfMilkBottlePlayer, noOfWaterBottlePlayer, noOfArrowPlayer;
     /// <summary>
     /// The first count of each pair is how many animals the villagers still want. "Have" is how
@@ -58,15 +59,18 @@ public class newBarter : MonoBehaviour
 	/// </summary>
 	public static bool isQuiverLock,isWaterLock,isMilkLock,isArrowLock;
     /// <summary>
-    /// Start runs after the constructor, so SW and SH are already set when rectDone is built below.
+    /// SW and SH are read here, when the screen can be asked, before rectDone is built below.
     /// </summary>
     public void Start()
     {
+        SW = Screen.width;
+        SH = Screen.height;
 		isQuiverLock = true;
 		isWaterLock = true;
 		isMilkLock = true;
 		isArrowLock = true;
 		tempStags=0;tempRabbits=0;tempQuiver=0;tempMilk=0;tempWater=0;tempArrows=0;
+		Mcounter=0;Wcounter=0;
         isHut1 = false; isHut2 = false; isHut3 = false; isHut4 = false;
         // PlayerPrefs.GetInt returns 0 for a missing key, so a first session starts with empty
         // player stock.
@@ -86,14 +90,6 @@ public class newBarter : MonoBehaviour
         isBarterwindow = false;
         isBarter = false;
         rectDone = new Rect(SW * 0.44f, SH * 0.82f, SH * 0.25f, SH * 0.13f);
-    }
-    /// <summary>
-    /// Screen.width and Screen.height are read here rather than in Start.
-    /// </summary>
-    public newBarter()
-    {
-        SW = Screen.width;
-        SH = Screen.height;
     }
     void Update()
     {
@@ -367,8 +363,7 @@ public class newBarter : MonoBehaviour
                                 noOfStagsVillagers--;
                             noOfStagsVillagersHave++;
                             PlayerPrefs.SetInt("NoOfStagsPlayer", noOfStagsPlayer);
-                            // The hut key stores the wanted count on GIVE. TAKE writes the held
-                            // count to the same key.
+                            // The hut key stores the wanted count, on GIVE and on TAKE.
                             if (isHut1)
                                 PlayerPrefs.SetInt("hutOneStags", noOfStagsVillagers);
                             else if (isHut2)
@@ -498,13 +493,13 @@ public class newBarter : MonoBehaviour
 							tempStags -= 1;
 							noOfStagsPlayer++;noOfStagsVillagersHave--;PlayerPrefs.SetInt("NoOfStagsPlayer", noOfStagsPlayer);
 							if (isHut1)
-								PlayerPrefs.SetInt("hutOneStags", noOfStagsVillagersHave);
+								PlayerPrefs.SetInt("hutOneStags", noOfStagsVillagers);
 							else if (isHut2)
-								PlayerPrefs.SetInt("hutTwoStags", noOfStagsVillagersHave);
+								PlayerPrefs.SetInt("hutTwoStags", noOfStagsVillagers);
 							else if (isHut3)
-								PlayerPrefs.SetInt("hutThreeStags", noOfStagsVillagersHave);
+								PlayerPrefs.SetInt("hutThreeStags", noOfStagsVillagers);
 							else if (isHut4)
-								PlayerPrefs.SetInt("hutFourStags", noOfStagsVillagersHave);
+								PlayerPrefs.SetInt("hutFourStags", noOfStagsVillagers);
 							PlayerPrefs.Save();
 						  }
 					 }
@@ -515,13 +510,13 @@ public class newBarter : MonoBehaviour
 								tempRabbits -=1;
 								noOfRabbitsPlayer++;noOfRabbitsVillagersHave--;PlayerPrefs.SetInt("NoOfRabbitsPlayer", noOfRabbitsPlayer);
 								if (isHut1)
-									PlayerPrefs.SetInt("hutOneRabbits", noOfRabbitsVillagersHave);
+									PlayerPrefs.SetInt("hutOneRabbits", noOfRabbitsVillagers);
 								else if (isHut2)
-									PlayerPrefs.SetInt("hutTwoRabbits", noOfRabbitsVillagersHave);
+									PlayerPrefs.SetInt("hutTwoRabbits", noOfRabbitsVillagers);
 								else if (isHut3)
-									PlayerPrefs.SetInt("hutThreeRabbits", noOfRabbitsVillagersHave);
+									PlayerPrefs.SetInt("hutThreeRabbits", noOfRabbitsVillagers);
 								else if (isHut4)
-									PlayerPrefs.SetInt("hutFourRabbits", noOfRabbitsVillagersHave);
+									PlayerPrefs.SetInt("hutFourRabbits", noOfRabbitsVillagers);
 								PlayerPrefs.Save();
 							  }
 
@@ -536,8 +531,8 @@ public class newBarter : MonoBehaviour
 									{
 									  noOfQuiverPlayer++;noOfQuiverVillagers--;
 									  // A quiver clears all rabbit credit but only one stag
-									  // credit. Example: tempStags 3 becomes 2.
-									  tempRabbits = 0;tempStags -= 1;PlayerPrefs.SetInt("NoOfQuiverPlayer", noOfQuiverPlayer);
+									  // credit, when stags paid. Example: tempStags 3 becomes 2.
+									  tempRabbits = 0;if (tempStags == 3) tempStags -= 1;PlayerPrefs.SetInt("NoOfQuiverPlayer", noOfQuiverPlayer);
 									  if (isHut1)
 										PlayerPrefs.SetInt("hutOneQuiver", noOfQuiverVillagers);
 									  else if (isHut2)
@@ -554,10 +549,9 @@ public class newBarter : MonoBehaviour
 					  {
 							 if (noOfMilkBottleVillagers > 0)
 							 {
-								int Mcounter=0;
 								 // With the stag ranges combined, this passes when tempRabbits is
-								 // exactly 1 or tempStags is between 0 and 3 inclusive.
-								 if ((tempRabbits == 1) || ((tempStags <= 1 && tempStags >= 0) || (tempStags <= 3 && tempStags > 0)))
+								 // exactly 1 or tempStags is above 0 up to 3.
+								 if ((tempRabbits == 1) || ((tempStags <= 1 && tempStags > 0) || (tempStags <= 3 && tempStags > 0)))
 								 if ( isMilkLock ==true){
 									noOfMilkBottlePlayer++;
 									noOfMilkBottleVillagers--;
@@ -592,9 +586,8 @@ if (Mcounter ==2)
 					  }
 					else if (ISrectWaterBottleImgNormal1 == true)
 					  {
-						 int Wcounter=0;
 							 if (noOfWaterBottleVillagers > 0)
-								 if ((tempRabbits <= 1 && tempRabbits > 0) || ((tempStags <= 1 && tempStags >= 0) || (tempStags <= 3 && tempStags > 0)))
+								 if ((tempRabbits <= 1 && tempRabbits > 0) || ((tempStags <= 1 && tempStags > 0) || (tempStags <= 3 && tempStags > 0)))
 									 if (isWaterLock ==true){
 									 noOfWaterBottlePlayer++;
 									 noOfWaterBottleVillagers--;
@@ -607,7 +600,7 @@ if (Mcounter ==2)
                                        {tempStags -= 0.2f;
                                         Wcounter +=1;
                                     if (Wcounter ==2)
-                                      {isMilkLock = false;}
+                                      {isWaterLock = false;}
                                             }                                    
 									 PlayerPrefs.SetInt("NoOfWaterBottlePlayer", noOfWaterBottlePlayer);
 									 if (isHut1)
@@ -624,9 +617,9 @@ if (Mcounter ==2)
 					else if (ISrectArrowImgNormal1 == true)
 					  {if (noOfArrowVillagers > 0)
 						 {
-						 // Arrows need rabbit credit between 0 and 1 or stag credit above 0 up to
-						 // 1. Stags above 1 do not qualify.
-						 if ((tempRabbits <= 1 && tempRabbits >= 0) || (tempStags <= 1 && tempStags > 0))
+						 // Arrows need rabbit or stag credit above 0 up to 1. Stags above 1 do not
+						 // qualify.
+						 if ((tempRabbits <= 1 && tempRabbits > 0) || (tempStags <= 1 && tempStags > 0))
 						 {if (isArrowLock ==true){
 						 noOfArrowPlayer++;noOfArrowVillagers--;
 						 // Each arrow costs 0.34 rabbit credit, about three arrows per rabbit: 1,

@@ -5,6 +5,7 @@ public class newController : MonoBehaviour
 {
 
 	public bool israbbit;
+	public bool israbbit2;
 
 	public GameObject rabbit1;
 	public GameObject rabbit2;
@@ -22,9 +23,10 @@ public class newController : MonoBehaviour
 
 	public virtual void Start () 
 	{
-		// Starts true so the first rabbit death in the scene is rewarded; it is cleared after each
-		// reward and restored five seconds later by israbbitFunc.
+		// Start true so the first death of each rabbit is rewarded; each is cleared after its
+		// rabbit's reward and restored five seconds later by israbbitFunc or israbbit2Func.
 		israbbit = true;
+		israbbit2 = true;
 
 		Instantiate(rabbit1, stag1T.transform.position, stag1T.transform.rotation);
 		Instantiate(rabbit2, stag1T.transform.position, stag1T.transform.rotation);
@@ -59,7 +61,7 @@ public class newController : MonoBehaviour
 			Invoke("israbbitFunc", 5);
 		}
 
-		if(GameObject.Find("RABBIT2(Clone)").animation.IsPlaying("death") && israbbit)
+		if(GameObject.Find("RABBIT2(Clone)").animation.IsPlaying("death") && israbbit2)
 		{
 			FireButton.Playerhealth += 4;
 			if(FireButton.Playerhealth >12)
@@ -67,8 +69,8 @@ public class newController : MonoBehaviour
 
 			Destroy(GameObject.Find("RABBIT2(Clone)"), 5);
 			Instantiate(rabbit2, stag1T.transform.position, stag1T.transform.rotation);
-			israbbit = false;
-			Invoke("israbbitFunc", 5);
+			israbbit2 = false;
+			Invoke("israbbit2Func", 5);
 		}
 
 		// These flags are raised elsewhere when a stag is removed; clearing each one here means
@@ -104,6 +106,11 @@ public class newController : MonoBehaviour
 	public virtual void israbbitFunc()
 	{
 		israbbit = true;
+	}
+
+	public virtual void israbbit2Func()
+	{
+		israbbit2 = true;
 	}
 
 }

@@ -56,9 +56,10 @@ public class waterSplash : MonoBehaviour
 	public virtual void OnTriggerStay(Collider other)
 	{
 		
-		// No splash is made while the archer plays its shoot animation.
+		// No splash is made while the archer plays its shoot animation; with no archer in the scene
+		// nothing is shooting.
 		if(other.gameObject.name =="Player" ||other.gameObject.name == "ArcherPlayer")
-			if(!GameObject.Find("ArcherPlayer").animation.IsPlaying("shoot") && Time.time - lastTime > 0.1f )
+			if((GameObject.Find("ArcherPlayer") == null || !GameObject.Find("ArcherPlayer").animation.IsPlaying("shoot")) && Time.time - lastTime > 0.1f )
 		{
 			lastTime = Time.time;
 			// Each splash object is destroyed after 2 seconds so long stays in water do not pile
