@@ -110,6 +110,34 @@ public class AmbienceTests : Play
 	}
 
 	[Fact]
+	public void EnemyArrowHitsTheSurvivalStagOnceWithOneBlood ()
+	{
+		PlayerPrefs.SetString("MusicOn", "True");
+		GameObject stag = Scenes.Make("StagPrefab6", new Vector3(-15, 0, 0), null, typeof(BoxCollider));
+		Scenes.Clips(stag, "idle1", "death");
+		GameObject arrow = Scenes.Make("EnemyArrow", null, typeof(BoxCollider), typeof(Rigidbody), typeof(MeshRenderer), typeof(AudioSource), typeof(EnemyProjectile));
+		arrow.GetComponent<BoxCollider>().enabled = false;
+		var ep = Scenes.Fill(arrow.GetComponent<EnemyProjectile>());
+		ep.bloodPrefab = Host.Prefab(Scenes.Make("Blood", null));
+		ep.bloodPrefab.tag = "Blood";
+		int hits = EnemyProjectile.stagsHit;
+		Host.Run(1f);
+		Assert.True(stag.animation.IsPlaying("death"));
+		Assert.Equal(hits + 1, EnemyProjectile.stagsHit);
+		Assert.Single(GameObject.FindGameObjectsWithTag("Blood"));
+	}
+
+	[Fact]
+	public void BannerOutlivesTheLoadOfTheNextScene ()
+	{
+		GameObject banner = Scenes.Make("Banner", null);
+		Scenes.Make("KeepBanner", null, typeof(dont)).GetComponent<dont>().banner = banner;
+		Host.Step(1);
+		OpenMenu();
+		Assert.NotNull(GameObject.Find("Banner"));
+	}
+
+	[Fact]
 	public void IdleLoopsCycleTheirClipsAndSounds ()
 	{
 		GameObject bear = Scenes.Make("Bear", null, typeof(beari));

@@ -81,7 +81,10 @@ public class BarterTests : Play
 		Host.Run(1f);
 		int splashes = GameObject.FindGameObjectsWithTag("PlayerSplash").Length;
 		Assert.InRange(splashes, 16, 22);
+		// With the archer turned off, as the ragdoll swap leaves it, the player still splashes.
+		GameObject.Find("ArcherPlayer").SetActive(false);
 		Host.Run(1.1f);
+		Assert.True(GameObject.FindGameObjectsWithTag("PlayerSplash").Length > 30);
 		Assert.True(waterSplash.isWaterDialog);
 		Assert.True(GameController.levelFailed);
 		Assert.Contains(GUI.drawn, d => d.StartsWith("Texture TimeOver"));
@@ -167,6 +170,45 @@ public class BarterTests : Play
 	}
 
 	[Fact]
+	public void NewBarterGivesNothingWithoutCreditChargesOnlyThePayingCreditAndLocksMilkAfterTwoBottles ()
+	{
+		PlayerPrefs.SetInt("NoOfStagsPlayer", 3);
+		PlayerPrefs.SetInt("NoOfRabbitsPlayer", 3);
+		StartLevel(5);
+		newBarter b = Find<newBarter>("newBarter");
+		Controller.BarterCam.SetActive(true);
+		newBarter.isBarterwindow = true;
+		newBarter.isHut1 = true;
+		newBarter.noOfStagsVillagers = 3;
+		newBarter.noOfWaterBottleVillagers = 4;
+		newBarter.noOfMilkBottleVillagers = 5;
+		newBarter.noOfQuiverVillagers = 2;
+		Time.timeScale = 0;
+		Rect give = new Rect(Screen.width * 0.44f, Screen.height * 0.4f, Screen.height * 0.25f, Screen.height * 0.13f);
+		Rect take = new Rect(Screen.width * 0.44f, Screen.height * 0.6f, Screen.height * 0.25f, Screen.height * 0.13f);
+		Click(b.rectWaterBottleImgNormal1);
+		Click(take);
+		Assert.Equal(0, PlayerPrefs.GetInt("NoOfWaterBottlePlayer"));
+		// Three rabbits pay for a quiver; the stag credit given after it pays for a second one.
+		Click(b.rectRabbitImgNormal);
+		for (int i = 0; i < 3; i++) Click(give);
+		Click(b.rectQuiverImgNormal1);
+		Click(take);
+		Click(b.rectStagImgNormal);
+		for (int i = 0; i < 3; i++) Click(give);
+		Click(b.rectQuiverImgNormal1);
+		Click(take);
+		Assert.Equal(2, PlayerPrefs.GetInt("NoOfQuiverPlayer"));
+		Click(b.rectMilkBottleImgNormal1);
+		for (int i = 0; i < 3; i++) Click(take);
+		Assert.Equal(2, PlayerPrefs.GetInt("NoOfMilkBottlePlayer"));
+		Click(b.rectStagImgNormal1);
+		Click(take);
+		Assert.Equal(1, PlayerPrefs.GetInt("NoOfStagsPlayer"));
+		Assert.Equal(0, PlayerPrefs.GetInt("hutOneStags"));
+	}
+
+	[Fact]
 	public void TouchHandlerDragsAStagAcrossAndHandsTheCountBack ()
 	{
 		PlayerPrefs.SetInt("NoOfStags", 2);
@@ -191,6 +233,44 @@ public class BarterTests : Play
 	}
 
 	[Fact]
+	public void TouchHandlerTradesARabbitEachWayOncePerGrabFromTheSavedCounts ()
+	{
+		PlayerPrefs.SetInt("NoOfRabbits", 2);
+		PlayerPrefs.SetInt("NoOfRabbitsVillagers", 3);
+		StartLevel(5);
+		TouchHandler t = Find<TouchHandler>("TouchHandler");
+		TouchHandler.isBarter = true;
+		Host.Step(2);
+		Drag(t.rectRabbitImg[1].center, t.rectStartRabbit1[0].center);
+		Assert.Equal(1, PlayerPrefs.GetInt("NoOfRabbits"));
+		Assert.Equal(4, PlayerPrefs.GetInt("NoOfRabbitsVillagers"));
+		Drag(new Vector2(5, 5), new Vector2(10, 5));
+		Assert.Equal(4, PlayerPrefs.GetInt("NoOfRabbitsVillagers"));
+		Drag(t.rectRabbitImg1[9].center, t.rectStartRabbit[0].center);
+		Assert.Equal(2, PlayerPrefs.GetInt("NoOfRabbits"));
+		Assert.Equal(3, PlayerPrefs.GetInt("NoOfRabbitsVillagers"));
+		Drag(new Vector2(5, 5), new Vector2(10, 5));
+		Assert.Equal(3, PlayerPrefs.GetInt("NoOfRabbitsVillagers"));
+	}
+
+	[Fact]
+	public void TouchHandlerReleasesTheFourthStagWhereTheScreenHoldsThreeOfEachItem ()
+	{
+		PlayerPrefs.SetInt("NoOfStags", 4);
+		StartLevel(5);
+		TouchHandler t = Find<TouchHandler>("TouchHandler");
+		// The screen draws three quivers, bottles and milks, so the inspector holds three slots of each.
+		foreach (var f in typeof(TouchHandler).GetFields())
+			if (f.FieldType == typeof(Rect[]) && !f.Name.Contains("Stag") && !f.Name.Contains("Rabbit"))
+				f.SetValue(t, ((Rect[])f.GetValue(t))[..3]);
+		TouchHandler.isBarter = true;
+		Host.Step(2);
+		Drag(t.rectStagImg[3].center, new Vector2(600, 600));
+		Assert.DoesNotContain(Debug.logs, l => l.StartsWith("Exception"));
+		Assert.Equal(t.rectStartStag[0], t.rectStagImg[3]);
+	}
+
+	[Fact]
 	public void TouchHandlerNewSeedsThePlayersStagsOnEachOpeningAndTradesAStagDroppedNearTheOtherSide ()
 	{
 		PlayerPrefs.SetInt("NoOfStags", 1);
@@ -204,6 +284,8 @@ public class BarterTests : Play
 		Drag(t.rectStagImg1[0].center, t.rectStartStag.center);
 		Assert.Equal(0, PlayerPrefs.GetInt("NoOfStagsVillagers"));
 		Assert.Equal(2, PlayerPrefs.GetInt("NoOfStags"));
+		Drag(new Vector2(5, 5), new Vector2(10, 5));
+		Assert.Equal(0, PlayerPrefs.GetInt("NoOfStagsVillagers"));
 		Click(Done);
 		Assert.Equal(2, FireButton.noOfStags);
 		Assert.False(TouchHandlerNew.isBarter);

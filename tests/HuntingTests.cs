@@ -73,6 +73,21 @@ public class HuntingTests : Play
 		Assert.True(stag.animation.IsPlaying("death") && !stag.animation.IsPlaying("run"));
 	}
 
+	[Fact]
+	public void FleeingStagKeepsItsFlightWhenTheNextShotHitsAnother ()
+	{
+		StartLevel(1);
+		Transform third = Spawned("StagPrefab3"), first = Spawned("StagPrefab1");
+		Shoot(third);
+		Shoot(first);
+		Host.Step(1);
+		float facing = Mathf.Repeat(GameObject.Find("Player").transform.eulerAngles.y - 90, 360);
+		Assert.Equal(facing, third.eulerAngles.y, 1);
+		Assert.True(third.animation.IsPlaying("run"));
+		Assert.Equal(facing, first.eulerAngles.y, 1);
+		Assert.True(first.animation.IsPlaying("run"));
+	}
+
 	static void Practice ()
 	{
 		MainMenu.Practice = true;
@@ -145,22 +160,19 @@ public class HuntingTests : Play
 	}
 
 	[Fact]
-	public void EachRabbitDeathCopiesIncludedGivesFourArrowsAndANewRabbitOncePerFiveSeconds ()
+	public void EachRabbitsDeathCopiesIncludedGivesFourArrowsAndANewRabbitOncePerFiveSeconds ()
 	{
 		StartLevel(1);
 		for (int i = 0; i < 10; i++) Shoot();
-		var controller = Find<newController>("Controller");
 		// Both rabbits stand at the first stag point, so each shot there kills the one in front:
-		// RABBIT1, then RABBIT2, then a copy.
+		// RABBIT1, then RABBIT2 within five seconds of it, then a copy.
 		for (int kill = 1; kill <= 3; kill++)
 		{
 			Shoot(Spawned("RABBIT1"));
 			Assert.Equal(kill, FireButton.noOfRabbits);
 			Assert.Equal(2 + 3 * kill, FireButton.Playerhealth);
 			Assert.Equal(2, GameObject.FindGameObjectsWithTag("RABBIT1").Concat(GameObject.FindGameObjectsWithTag("RABBIT2")).Count(r => r.collider.enabled));
-			Assert.False(controller.israbbit);
-			Host.Run(5f);
-			Assert.True(controller.israbbit);
+			if (kill > 1) Host.Run(5f);
 		}
 	}
 

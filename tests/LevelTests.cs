@@ -137,8 +137,10 @@ public class LevelTests : Play
 		Assert.Equal(3, MainMenu.count);
 
 		StartLevel(5);
+		GameController.score = 3;
 		GameController.missionComplete = true;
 		Host.Step(2);
+		Assert.Equal(7, PlayerPrefs.GetInt("bestScore"));
 		Assert.Contains(GUI.drawn, d => d.StartsWith("Texture missionComLast"));
 		Assert.DoesNotContain(GUI.drawn, d => d.StartsWith("Button style5"));
 		Click(Controller.rectResumeNormal);

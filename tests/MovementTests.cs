@@ -109,6 +109,24 @@ public class MovementTests : Play
 	}
 
 	[Fact]
+	public void DeathOnTheHorseSwapsTheArcherForTheRagdollAndPlayGoesOn ()
+	{
+		StartLevel(1);
+		FireButton.enableHorse = true;
+		FireButton.getOn = true;
+		Host.Step(2);
+		// What kills the rider is not in these scripts; it raises playerDeath.
+		GameController.playerDeath = true;
+		Host.Run(2.1f);
+		Assert.Null(GameObject.Find("ArcherPlayer"));
+		Assert.True(GameObject.Find("PlayerRagdoll").activeSelf);
+		Assert.True(GameController.onDeath);
+		Tap(KeyCode.Escape);
+		Assert.True(GameController.isPause);
+		Assert.DoesNotContain(Debug.logs, l => l.StartsWith("Exception") && l.Contains("GameController"));
+	}
+
+	[Fact]
 	public void ThirstAtZeroPlaysDie2AndOnDeathFollowsAndEndGameStopsTheSticks ()
 	{
 		StartLevel(5);

@@ -20,6 +20,7 @@ public abstract class Play
 		EnemyProjectile.playerHit = false;
 		PlayerRelativeControl.hSliderValue = 100;
 		waterSplash.isWaterDialog = false;
+		newBarter.noOfStagsVillagersHave = 0;
 		Scenes.Register();
 	}
 
