@@ -133,20 +133,28 @@ public class BarterTests : Play
 
 	static GameController Controller { get { return Find<GameController>("GameController"); } }
 
+	// newBarter's window open at a hut whose villagers want three stags and hold four bottles of water.
+	static newBarter OpenNewBarter ()
+	{
+		StartLevel(5);
+		Controller.BarterCam.SetActive(true);
+		newBarter.isBarterwindow = true;
+		newBarter.noOfStagsVillagers = 3;
+		newBarter.noOfWaterBottleVillagers = 4;
+		Time.timeScale = 0;
+		return Find<newBarter>("newBarter");
+	}
+
+	static Rect NewGive { get { return new Rect(Screen.width * 0.44f, Screen.height * 0.4f, Screen.height * 0.25f, Screen.height * 0.13f); } }
+	static Rect NewTake { get { return new Rect(Screen.width * 0.44f, Screen.height * 0.6f, Screen.height * 0.25f, Screen.height * 0.13f); } }
+
 	[Fact]
 	public void NewBarterTradesWithTheCreditRulesAndSavesUnderTheHutsKeys ()
 	{
 		PlayerPrefs.SetInt("NoOfStagsPlayer", 1);
-		StartLevel(5);
-		newBarter b = Find<newBarter>("newBarter");
-		Controller.BarterCam.SetActive(true);
-		newBarter.isBarterwindow = true;
+		newBarter b = OpenNewBarter();
 		newBarter.isHut2 = true;
-		newBarter.noOfStagsVillagers = 3;
-		newBarter.noOfWaterBottleVillagers = 4;
-		Time.timeScale = 0;
-		Rect give = new Rect(Screen.width * 0.44f, Screen.height * 0.4f, Screen.height * 0.25f, Screen.height * 0.13f);
-		Rect take = new Rect(Screen.width * 0.44f, Screen.height * 0.6f, Screen.height * 0.25f, Screen.height * 0.13f);
+		Rect give = NewGive, take = NewTake;
 		Click(b.rectStagImgNormal);
 		Click(give);
 		Click(give);
@@ -174,18 +182,11 @@ public class BarterTests : Play
 	{
 		PlayerPrefs.SetInt("NoOfStagsPlayer", 3);
 		PlayerPrefs.SetInt("NoOfRabbitsPlayer", 3);
-		StartLevel(5);
-		newBarter b = Find<newBarter>("newBarter");
-		Controller.BarterCam.SetActive(true);
-		newBarter.isBarterwindow = true;
+		newBarter b = OpenNewBarter();
 		newBarter.isHut1 = true;
-		newBarter.noOfStagsVillagers = 3;
-		newBarter.noOfWaterBottleVillagers = 4;
 		newBarter.noOfMilkBottleVillagers = 5;
 		newBarter.noOfQuiverVillagers = 2;
-		Time.timeScale = 0;
-		Rect give = new Rect(Screen.width * 0.44f, Screen.height * 0.4f, Screen.height * 0.25f, Screen.height * 0.13f);
-		Rect take = new Rect(Screen.width * 0.44f, Screen.height * 0.6f, Screen.height * 0.25f, Screen.height * 0.13f);
+		Rect give = NewGive, take = NewTake;
 		Click(b.rectWaterBottleImgNormal1);
 		Click(take);
 		Assert.Equal(0, PlayerPrefs.GetInt("NoOfWaterBottlePlayer"));
@@ -208,15 +209,21 @@ public class BarterTests : Play
 		Assert.Equal(0, PlayerPrefs.GetInt("hutOneStags"));
 	}
 
+	// TouchHandler's screen opened in level 5, as the counts saved before it stand.
+	static TouchHandler OpenTouchHandler ()
+	{
+		StartLevel(5);
+		TouchHandler.isBarter = true;
+		Host.Step(2);
+		return Find<TouchHandler>("TouchHandler");
+	}
+
 	[Fact]
 	public void TouchHandlerDragsAStagAcrossAndHandsTheCountBack ()
 	{
 		PlayerPrefs.SetInt("NoOfStags", 2);
 		PlayerPrefs.SetInt("NoOfStagsVillagers", 1);
-		StartLevel(5);
-		TouchHandler t = Find<TouchHandler>("TouchHandler");
-		TouchHandler.isBarter = true;
-		Host.Step(2);
+		TouchHandler t = OpenTouchHandler();
 		Assert.Contains("Texture stagImg " + t.rectStagImg[1], GUI.drawn);
 		Assert.DoesNotContain("Texture stagImg " + t.rectStagImg[2], GUI.drawn);
 		Assert.Contains("Texture stagImg " + t.rectStagImg1[0], GUI.drawn);
@@ -237,10 +244,7 @@ public class BarterTests : Play
 	{
 		PlayerPrefs.SetInt("NoOfRabbits", 2);
 		PlayerPrefs.SetInt("NoOfRabbitsVillagers", 3);
-		StartLevel(5);
-		TouchHandler t = Find<TouchHandler>("TouchHandler");
-		TouchHandler.isBarter = true;
-		Host.Step(2);
+		TouchHandler t = OpenTouchHandler();
 		Drag(t.rectRabbitImg[1].center, t.rectStartRabbit1[0].center);
 		Assert.Equal(1, PlayerPrefs.GetInt("NoOfRabbits"));
 		Assert.Equal(4, PlayerPrefs.GetInt("NoOfRabbitsVillagers"));
@@ -257,14 +261,11 @@ public class BarterTests : Play
 	public void TouchHandlerReleasesTheFourthStagWhereTheScreenHoldsThreeOfEachItem ()
 	{
 		PlayerPrefs.SetInt("NoOfStags", 4);
-		StartLevel(5);
-		TouchHandler t = Find<TouchHandler>("TouchHandler");
+		TouchHandler t = OpenTouchHandler();
 		// The screen draws three quivers, bottles and milks, so the inspector holds three slots of each.
 		foreach (var f in typeof(TouchHandler).GetFields())
 			if (f.FieldType == typeof(Rect[]) && !f.Name.Contains("Stag") && !f.Name.Contains("Rabbit"))
 				f.SetValue(t, ((Rect[])f.GetValue(t))[..3]);
-		TouchHandler.isBarter = true;
-		Host.Step(2);
 		Drag(t.rectStagImg[3].center, new Vector2(600, 600));
 		Assert.DoesNotContain(Debug.logs, l => l.StartsWith("Exception"));
 		Assert.Equal(t.rectStartStag[0], t.rectStagImg[3]);
