@@ -161,6 +161,11 @@ public class BarterTests : Play
 		Assert.Equal(0, PlayerPrefs.GetInt("NoOfStagsPlayer"));
 		Assert.Equal(2, PlayerPrefs.GetInt("hutTwoStags"));
 		Assert.Equal(1, newBarter.noOfStagsVillagersHave);
+		newBarter.noOfMilkBottleVillagers = 3;
+		Click(b.rectMilkBottleImgNormal1);
+		Click(take);
+		Click(take);
+		Assert.Equal(1, PlayerPrefs.GetInt("NoOfMilkBottlePlayer"));
 		Click(b.rectWaterBottleImgNormal1);
 		Click(take);
 		Click(take);

@@ -558,8 +558,8 @@ public class newBarter : MonoBehaviour
 									// Milk uses up all rabbit credit at once.
 									tempRabbits = 0; 
 
-// With under one stag credit left, milk locks for the rest of the session.
-if (tempStags < 1) 
+// With one stag credit or less left, milk locks for the rest of the session.
+if (tempStags <= 1) 
 {
 isMilkLock = false;
 }
