@@ -549,9 +549,9 @@ public class newBarter : MonoBehaviour
 					  {
 							 if (noOfMilkBottleVillagers > 0)
 							 {
-								 // With the stag ranges combined, this passes when tempRabbits is
-								 // exactly 1 or tempStags is above 0 up to 3.
-								 if ((tempRabbits == 1) || ((tempStags <= 1 && tempStags > 0) || (tempStags <= 3 && tempStags > 0)))
+								 // This passes when tempRabbits is exactly 1 or tempStags is above 0 up
+								 // to 3.
+								 if ((tempRabbits == 1) || (tempStags <= 3 && tempStags > 0))
 								 if ( isMilkLock ==true){
 									noOfMilkBottlePlayer++;
 									noOfMilkBottleVillagers--;
@@ -587,7 +587,7 @@ if (Mcounter ==2)
 					else if (ISrectWaterBottleImgNormal1 == true)
 					  {
 							 if (noOfWaterBottleVillagers > 0)
-								 if ((tempRabbits <= 1 && tempRabbits > 0) || ((tempStags <= 1 && tempStags > 0) || (tempStags <= 3 && tempStags > 0)))
+								 if ((tempRabbits <= 1 && tempRabbits > 0) || (tempStags <= 3 && tempStags > 0))
 									 if (isWaterLock ==true){
 									 noOfWaterBottlePlayer++;
 									 noOfWaterBottleVillagers--;
