@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -150,26 +149,26 @@ public class Barter : MonoBehaviour
 		// Sizes scale with screen width on both axes so the icons stay square. Each hover rect is
 		// 0.02 of the width larger and shifted 0.01 left and up, so it keeps the same centre:
 		// normal 0.085 + 0.0375 = 0.1225, hover 0.075 + 0.0475 = 0.1225.
-		rectStagImgNormal = new Rect((float)Screen.width * 0.085f, (float)Screen.height * 0.258f, (float)Screen.width * 0.075f, (float)Screen.width * 0.075f);
-		rectStagImgHover = new Rect((float)Screen.width * 0.075f, (float)Screen.height * 0.248f, (float)Screen.width * 0.095f, (float)Screen.width * 0.095f);
-		rectRabbitImgNormal = new Rect((float)Screen.width * 0.19f, (float)Screen.height * 0.253f, (float)Screen.width * 0.075f, (float)Screen.width * 0.075f);
-		rectRabbitImgHover = new Rect((float)Screen.width * 0.18f, (float)Screen.height * 0.243f, (float)Screen.width * 0.095f, (float)Screen.width * 0.095f);
-		rectQuiverImgNormal = new Rect((float)Screen.width * 0.305f, (float)Screen.height * 0.255f, (float)Screen.width * 0.075f, (float)Screen.width * 0.075f);
-		rectQuiverImgHover = new Rect((float)Screen.width * 0.295f, (float)Screen.height * 0.245f, (float)Screen.width * 0.095f, (float)Screen.width * 0.095f);
-		rectMilkBottleImgNormal = new Rect((float)Screen.width * 0.085f, (float)Screen.height * 0.423f, (float)Screen.width * 0.075f, (float)Screen.width * 0.075f);
-		rectMilkBottleImgHover = new Rect((float)Screen.width * 0.075f, (float)Screen.height * 0.413f, (float)Screen.width * 0.095f, (float)Screen.width * 0.095f);
-		rectWaterBottleImgNormal = new Rect((float)Screen.width * 0.19f, (float)Screen.height * 0.423f, (float)Screen.width * 0.075f, (float)Screen.width * 0.075f);
-		rectWaterBottleImgHover = new Rect((float)Screen.width * 0.18f, (float)Screen.height * 0.413f, (float)Screen.width * 0.095f, (float)Screen.width * 0.095f);
-		rectStagImgNormal1 = new Rect((float)Screen.width * 0.61f, (float)Screen.height * 0.253f, (float)Screen.width * 0.075f, (float)Screen.width * 0.075f);
-		rectStagImgHover1 = new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.243f, (float)Screen.width * 0.095f, (float)Screen.width * 0.095f);
-		rectRabbitImgNormal1 = new Rect((float)Screen.width * 0.72f, (float)Screen.height * 0.253f, (float)Screen.width * 0.075f, (float)Screen.width * 0.075f);
-		rectRabbitImgHover1 = new Rect((float)Screen.width * 0.71f, (float)Screen.height * 0.243f, (float)Screen.width * 0.095f, (float)Screen.width * 0.095f);
-		rectQuiverImgNormal1 = new Rect((float)Screen.width * 0.84f, (float)Screen.height * 0.255f, (float)Screen.width * 0.075f, (float)Screen.width * 0.075f);
-		rectQuiverImgHover1 = new Rect((float)Screen.width * 0.83f, (float)Screen.height * 0.245f, (float)Screen.width * 0.095f, (float)Screen.width * 0.095f);
-		rectMilkBottleImgNormal1 = new Rect((float)Screen.width * 0.61f, (float)Screen.height * 0.423f, (float)Screen.width * 0.075f, (float)Screen.width * 0.075f);
-		rectMilkBottleImgHover1 = new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.413f, (float)Screen.width * 0.095f, (float)Screen.width * 0.095f);
-		rectWaterBottleImgNormal1 = new Rect((float)Screen.width * 0.72f, (float)Screen.height * 0.423f, (float)Screen.width * 0.075f, (float)Screen.width * 0.075f);
-		rectWaterBottleImgHover1 = new Rect((float)Screen.width * 0.71f, (float)Screen.height * 0.413f, (float)Screen.width * 0.095f, (float)Screen.width * 0.095f);
+		rectStagImgNormal = new Rect(Screen.width * 0.085f, Screen.height * 0.258f, Screen.width * 0.075f, Screen.width * 0.075f);
+		rectStagImgHover = new Rect(Screen.width * 0.075f, Screen.height * 0.248f, Screen.width * 0.095f, Screen.width * 0.095f);
+		rectRabbitImgNormal = new Rect(Screen.width * 0.19f, Screen.height * 0.253f, Screen.width * 0.075f, Screen.width * 0.075f);
+		rectRabbitImgHover = new Rect(Screen.width * 0.18f, Screen.height * 0.243f, Screen.width * 0.095f, Screen.width * 0.095f);
+		rectQuiverImgNormal = new Rect(Screen.width * 0.305f, Screen.height * 0.255f, Screen.width * 0.075f, Screen.width * 0.075f);
+		rectQuiverImgHover = new Rect(Screen.width * 0.295f, Screen.height * 0.245f, Screen.width * 0.095f, Screen.width * 0.095f);
+		rectMilkBottleImgNormal = new Rect(Screen.width * 0.085f, Screen.height * 0.423f, Screen.width * 0.075f, Screen.width * 0.075f);
+		rectMilkBottleImgHover = new Rect(Screen.width * 0.075f, Screen.height * 0.413f, Screen.width * 0.095f, Screen.width * 0.095f);
+		rectWaterBottleImgNormal = new Rect(Screen.width * 0.19f, Screen.height * 0.423f, Screen.width * 0.075f, Screen.width * 0.075f);
+		rectWaterBottleImgHover = new Rect(Screen.width * 0.18f, Screen.height * 0.413f, Screen.width * 0.095f, Screen.width * 0.095f);
+		rectStagImgNormal1 = new Rect(Screen.width * 0.61f, Screen.height * 0.253f, Screen.width * 0.075f, Screen.width * 0.075f);
+		rectStagImgHover1 = new Rect(Screen.width * 0.6f, Screen.height * 0.243f, Screen.width * 0.095f, Screen.width * 0.095f);
+		rectRabbitImgNormal1 = new Rect(Screen.width * 0.72f, Screen.height * 0.253f, Screen.width * 0.075f, Screen.width * 0.075f);
+		rectRabbitImgHover1 = new Rect(Screen.width * 0.71f, Screen.height * 0.243f, Screen.width * 0.095f, Screen.width * 0.095f);
+		rectQuiverImgNormal1 = new Rect(Screen.width * 0.84f, Screen.height * 0.255f, Screen.width * 0.075f, Screen.width * 0.075f);
+		rectQuiverImgHover1 = new Rect(Screen.width * 0.83f, Screen.height * 0.245f, Screen.width * 0.095f, Screen.width * 0.095f);
+		rectMilkBottleImgNormal1 = new Rect(Screen.width * 0.61f, Screen.height * 0.423f, Screen.width * 0.075f, Screen.width * 0.075f);
+		rectMilkBottleImgHover1 = new Rect(Screen.width * 0.6f, Screen.height * 0.413f, Screen.width * 0.095f, Screen.width * 0.095f);
+		rectWaterBottleImgNormal1 = new Rect(Screen.width * 0.72f, Screen.height * 0.423f, Screen.width * 0.075f, Screen.width * 0.075f);
+		rectWaterBottleImgHover1 = new Rect(Screen.width * 0.71f, Screen.height * 0.413f, Screen.width * 0.095f, Screen.width * 0.095f);
 		tempStags = 0;
 		tempRabbits = 0f;
 		// Starting villager stock. Reset refills quivers only to 1, not to 2.
@@ -188,10 +187,10 @@ public class Barter : MonoBehaviour
 		ISrectWaterBottleImgNormal1 = false;
 		isBarterwindow = false;
 		isBarter = false;
-		rectDone = new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.85f, (float)Screen.width * 0.125f, (float)Screen.width * 0.065f);
+		rectDone = new Rect(Screen.width * 0.8f, Screen.height * 0.85f, Screen.width * 0.125f, Screen.width * 0.065f);
 		// Font size follows screen width and is truncated: a width of 1280 gives 29.44, so 29. The
 		// change is made on the GUISkin object, so every user of customStyles[0] gets it.
-		guiSkin.customStyles[0].fontSize = (int)((float)Screen.width * 0.023f);
+		guiSkin.customStyles[0].fontSize = (int)(Screen.width * 0.023f);
 	}
 
 	public virtual void Update()
@@ -208,21 +207,21 @@ public class Barter : MonoBehaviour
 		{
 			return;
 		}
-		GUI.DrawTexture(new Rect((float)Screen.width * 0.06f, (float)Screen.height * 0.11f, (float)Screen.width * 0.36f, (float)Screen.height * 0.7f), BarterWindow);
-		GUI.DrawTexture(new Rect((float)Screen.width * 0.59f, (float)Screen.height * 0.11f, (float)Screen.width * 0.36f, (float)Screen.height * 0.7f), BarterWindow);
-		GUI.DrawTexture(new Rect((float)Screen.width * 0.43f, (float)Screen.height * 0.2f, (float)Screen.width * 0.15f, (float)Screen.height * 0.5f), playerImg);
+		GUI.DrawTexture(new Rect(Screen.width * 0.06f, Screen.height * 0.11f, Screen.width * 0.36f, Screen.height * 0.7f), BarterWindow);
+		GUI.DrawTexture(new Rect(Screen.width * 0.59f, Screen.height * 0.11f, Screen.width * 0.36f, Screen.height * 0.7f), BarterWindow);
+		GUI.DrawTexture(new Rect(Screen.width * 0.43f, Screen.height * 0.2f, Screen.width * 0.15f, Screen.height * 0.5f), playerImg);
 		// The player's stag and rabbit counts come from FireButton, the same counters the give
 		// button decrements.
-		GUI.Label(new Rect((float)Screen.width * 0.14f, (float)Screen.height * 0.35f, (float)Screen.width * 0.025f, (float)Screen.width * 0.025f), RuntimeServices.op_Addition(" ", FireButton.noOfStags), guiSkin.customStyles[0]);
-		GUI.Label(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.35f, (float)Screen.width * 0.025f, (float)Screen.width * 0.025f), RuntimeServices.op_Addition(" ", FireButton.noOfRabbits), guiSkin.customStyles[0]);
-		GUI.Label(new Rect((float)Screen.width * 0.36f, (float)Screen.height * 0.35f, (float)Screen.width * 0.025f, (float)Screen.width * 0.025f), RuntimeServices.op_Addition(" ", noOfQuiverPlayer), guiSkin.customStyles[0]);
-		GUI.Label(new Rect((float)Screen.width * 0.14f, (float)Screen.height * 0.52f, (float)Screen.width * 0.025f, (float)Screen.width * 0.025f), RuntimeServices.op_Addition(" ", noOfMilkBottlePlayer), guiSkin.customStyles[0]);
-		GUI.Label(new Rect((float)Screen.width * 0.25f, (float)Screen.height * 0.52f, (float)Screen.width * 0.025f, (float)Screen.width * 0.025f), RuntimeServices.op_Addition(" ", noOfWaterBottlePlayer), guiSkin.customStyles[0]);
-		GUI.Label(new Rect((float)Screen.width * 0.67f, (float)Screen.height * 0.35f, (float)Screen.width * 0.025f, (float)Screen.width * 0.025f), RuntimeServices.op_Addition(" ", noOfStagsVillagersHave), guiSkin.customStyles[0]);
-		GUI.Label(new Rect((float)Screen.width * 0.78f, (float)Screen.height * 0.35f, (float)Screen.width * 0.025f, (float)Screen.width * 0.025f), RuntimeServices.op_Addition(" ", noOfRabbitsVillagersHave), guiSkin.customStyles[0]);
-		GUI.Label(new Rect((float)Screen.width * 0.89f, (float)Screen.height * 0.35f, (float)Screen.width * 0.025f, (float)Screen.width * 0.025f), RuntimeServices.op_Addition(" ", noOfQuiverVillagers), guiSkin.customStyles[0]);
-		GUI.Label(new Rect((float)Screen.width * 0.675f, (float)Screen.height * 0.52f, (float)Screen.width * 0.025f, (float)Screen.width * 0.025f), RuntimeServices.op_Addition(" ", noOfMilkBottleVillagers), guiSkin.customStyles[0]);
-		GUI.Label(new Rect((float)Screen.width * 0.78f, (float)Screen.height * 0.52f, (float)Screen.width * 0.025f, (float)Screen.width * 0.025f), RuntimeServices.op_Addition(" ", noOfWaterBottleVillagers), guiSkin.customStyles[0]);
+		GUI.Label(new Rect(Screen.width * 0.14f, Screen.height * 0.35f, Screen.width * 0.025f, Screen.width * 0.025f), " " + FireButton.noOfStags, guiSkin.customStyles[0]);
+		GUI.Label(new Rect(Screen.width * 0.25f, Screen.height * 0.35f, Screen.width * 0.025f, Screen.width * 0.025f), " " + FireButton.noOfRabbits, guiSkin.customStyles[0]);
+		GUI.Label(new Rect(Screen.width * 0.36f, Screen.height * 0.35f, Screen.width * 0.025f, Screen.width * 0.025f), " " + noOfQuiverPlayer, guiSkin.customStyles[0]);
+		GUI.Label(new Rect(Screen.width * 0.14f, Screen.height * 0.52f, Screen.width * 0.025f, Screen.width * 0.025f), " " + noOfMilkBottlePlayer, guiSkin.customStyles[0]);
+		GUI.Label(new Rect(Screen.width * 0.25f, Screen.height * 0.52f, Screen.width * 0.025f, Screen.width * 0.025f), " " + noOfWaterBottlePlayer, guiSkin.customStyles[0]);
+		GUI.Label(new Rect(Screen.width * 0.67f, Screen.height * 0.35f, Screen.width * 0.025f, Screen.width * 0.025f), " " + noOfStagsVillagersHave, guiSkin.customStyles[0]);
+		GUI.Label(new Rect(Screen.width * 0.78f, Screen.height * 0.35f, Screen.width * 0.025f, Screen.width * 0.025f), " " + noOfRabbitsVillagersHave, guiSkin.customStyles[0]);
+		GUI.Label(new Rect(Screen.width * 0.89f, Screen.height * 0.35f, Screen.width * 0.025f, Screen.width * 0.025f), " " + noOfQuiverVillagers, guiSkin.customStyles[0]);
+		GUI.Label(new Rect(Screen.width * 0.675f, Screen.height * 0.52f, Screen.width * 0.025f, Screen.width * 0.025f), " " + noOfMilkBottleVillagers, guiSkin.customStyles[0]);
+		GUI.Label(new Rect(Screen.width * 0.78f, Screen.height * 0.52f, Screen.width * 0.025f, Screen.width * 0.025f), " " + noOfWaterBottleVillagers, guiSkin.customStyles[0]);
 		// There are ten selection flags, one per icon. Clicking a normal icon sets its flag and
 		// clears the other nine, so at most one is ever set. Clicking the enlarged icon, drawn
 		// while that flag is set, clears it.
@@ -429,7 +428,7 @@ public class Barter : MonoBehaviour
 		}
 		// The give button exists only while a player-side icon is selected, and the take button
 		// only while a villager-side icon is, because the flags are exclusive.
-		if ((ISrectStagImgNormal || ISrectRabbitImgNormal || ISrectQuiverImgNormal || ISrectMilkBottleImgNormal || ISrectWaterBottleImgNormal) && GUI.Button(new Rect((float)Screen.width * 0.44f, (float)Screen.height * 0.4f, (float)Screen.width * 0.125f, (float)Screen.width * 0.065f), string.Empty, guiSkin.customStyles[17]))
+		if ((ISrectStagImgNormal || ISrectRabbitImgNormal || ISrectQuiverImgNormal || ISrectMilkBottleImgNormal || ISrectWaterBottleImgNormal) && GUI.Button(new Rect(Screen.width * 0.44f, Screen.height * 0.4f, Screen.width * 0.125f, Screen.width * 0.065f), string.Empty, guiSkin.customStyles[17]))
 		{
 			if (ISrectStagImgNormal)
 			{
@@ -467,7 +466,7 @@ public class Barter : MonoBehaviour
 			{
 			}
 		}
-		if ((ISrectStagImgNormal1 || ISrectRabbitImgNormal1 || ISrectQuiverImgNormal1 || ISrectMilkBottleImgNormal1 || ISrectWaterBottleImgNormal1) && GUI.Button(new Rect((float)Screen.width * 0.44f, (float)Screen.height * 0.6f, (float)Screen.width * 0.125f, (float)Screen.width * 0.065f), string.Empty, guiSkin.customStyles[18]))
+		if ((ISrectStagImgNormal1 || ISrectRabbitImgNormal1 || ISrectQuiverImgNormal1 || ISrectMilkBottleImgNormal1 || ISrectWaterBottleImgNormal1) && GUI.Button(new Rect(Screen.width * 0.44f, Screen.height * 0.6f, Screen.width * 0.125f, Screen.width * 0.065f), string.Empty, guiSkin.customStyles[18]))
 		{
 			if (ISrectStagImgNormal1)
 			{

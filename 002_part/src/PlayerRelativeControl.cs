@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 [RequireComponent(typeof(CharacterController))]
@@ -158,7 +156,7 @@ public class PlayerRelativeControl : MonoBehaviour
         // The spawn point is optional; without a PlayerSpawn object the player keeps its scene
         // position.
         GameObject obj = GameObject.Find("PlayerSpawn");
-        if (((bool)obj))
+        if (obj)
             thisTransform.position = obj.transform.position;
         // Each clip gets its own layer. In Unity's legacy Animation, a playing clip on a higher
         // layer takes weight before lower ones. reverseShootAnim at 201 sits above all of them,
@@ -696,7 +694,7 @@ public class PlayerRelativeControl : MonoBehaviour
     }
     public virtual void OnGUI()
     {
-        print(Boo.Lang.Runtime.RuntimeServices.op_Addition("SliderValue...  ", hSliderValue));
+        print("SliderValue...  " + hSliderValue);
         if (!(myTimer <= 0))
         {
             // Example: a myTimer of 2.5 gives 00:02:50. The values are only recomputed while the
@@ -706,10 +704,7 @@ public class PlayerRelativeControl : MonoBehaviour
             fraction = (int)((myTimer * 100) % 100);
         }
         textTime = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
-        float f_2 = transform.position.x;
-        float f_3 = transform.position.y;
-        Vector3 f_4 = transform.position;
-        Vector3 textPos = new Vector3(f_2, f_3, f_4.z);
+        Vector3 textPos = transform.position;
     }
     public virtual void resettimer()
     {
