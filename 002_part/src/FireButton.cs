@@ -359,10 +359,10 @@ public class FireButton : MonoBehaviour {
 
  // This debug drawing uses hit1 from the previous frame, because the raycast that refreshes it
  // comes after.
- Vector3 in1 = (hit1.point - player1);
-             Vector3 vv = UnityEngine.Vector3.Reflect(in1, hit1.normal);
+ Vector3 toHit = hit1.point - player1;
+             Vector3 reflected = Vector3.Reflect(toHit, hit1.normal);
              Debug.DrawLine(player1, hit1.point, Color.green);
-             Debug.DrawRay(hit1.point, vv, Color.red);
+             Debug.DrawRay(hit1.point, reflected, Color.red);
 		
 				Physics.Raycast(ray1, out hit1);
 		
@@ -456,10 +456,7 @@ public class FireButton : MonoBehaviour {
 								// Removes the arrow from the bowstring so it stays within the quiver
 								arrows[currentArrow].parent = quiver; 
 								arrows[currentArrow].localPosition = tempArrowPos;
-								var temp =  tempArrowRot;
-								var temp1 = arrows[currentArrow].localRotation;
-								temp1.eulerAngles = temp;
-								arrows[currentArrow].localRotation = temp1;
+								arrows[currentArrow].localEulerAngles = tempArrowRot;
 								}
 							
 							break;
@@ -518,10 +515,7 @@ public class FireButton : MonoBehaviour {
 								// Removes the arrow from the bowstring so it stays within the quiver
 								arrows[currentArrow].parent = quiver; 
 								arrows[currentArrow].localPosition = tempArrowPos;
-								var temp =  tempArrowRot;
-								var temp1 = arrows[currentArrow].localRotation;
-								temp1.eulerAngles = temp;
-								arrows[currentArrow].localRotation = temp1;
+								arrows[currentArrow].localEulerAngles = tempArrowRot;
 								}
 								
 										}
@@ -778,10 +772,7 @@ public class FireButton : MonoBehaviour {
 							arrows[currentArrow].parent = quiver;
 							arrows[currentArrow].localPosition = arrowsQuiverPosition[currentArrow];
 
-								var temp =  arrowsQuiverRotation[currentArrow];
-								var temp1 = arrows[currentArrow].localRotation;
-								temp1.eulerAngles = temp;
-								arrows[currentArrow].localRotation = temp1;
+								arrows[currentArrow].localEulerAngles = arrowsQuiverRotation[currentArrow];
 								
 								// Saved so a cancelled shot can return this arrow to the quiver,
 								// as in OnGUI.
@@ -793,10 +784,7 @@ public class FireButton : MonoBehaviour {
 
 								arrows[currentArrow].parent = rightHand; 								
 								arrows[currentArrow].localPosition = new Vector3(-0.19f,0.04f,0.05f);
-								var temp2 =new Vector3(0.0f,4.8f,269.3f);
-								var temp3 = arrows[currentArrow].localRotation;
-								temp3.eulerAngles = temp2;
-								arrows[currentArrow].localRotation = temp3;
+								arrows[currentArrow].localEulerAngles = new Vector3(0.0f,4.8f,269.3f);
 
 								 tempposp = arrows[currentArrow].position;
 								 temprotp = arrows[currentArrow].rotation;
@@ -847,7 +835,7 @@ public class FireButton : MonoBehaviour {
 						
 						projectileScript.Shoot();
 						GameObject arrowObject = GameObject.FindGameObjectWithTag("arrow" + currentArrow);
-						CGO = ((GameObject)arrowObject.transform.GetChild(0).gameObject);
+						CGO = arrowObject.transform.GetChild(0).gameObject;
 						// Shots at 35 units or more get the close-up: the arrow's first child is
 						// shown and time runs at 0.05 until flyDeactive. Invoke delays use scaled
 						// time, so the 0.07 seconds take about 1.4 real seconds.
@@ -883,10 +871,7 @@ public class FireButton : MonoBehaviour {
 							return;
 						arrows[currentArrow].parent = quiver;
 						arrows[currentArrow].localPosition = arrowsQuiverPosition[currentArrow];
-						var temp4 =  arrowsQuiverRotation[currentArrow];
-								var temp5 = arrows[currentArrow].localRotation;
-								temp5.eulerAngles = temp4;
-								arrows[currentArrow].localRotation = temp5;
+						arrows[currentArrow].localEulerAngles = arrowsQuiverRotation[currentArrow];
 						
 					}
 				}
@@ -899,10 +884,7 @@ public class FireButton : MonoBehaviour {
 									arrows[currentArrow].parent = quiver;
 							
 					arrows[currentArrow].localPosition = arrowsQuiverPosition[currentArrow];
-											var temp4 =  arrowsQuiverRotation[currentArrow];
-								var temp5 = arrows[currentArrow].localRotation;
-								temp5.eulerAngles = temp4;
-								arrows[currentArrow].localRotation = temp5;
+								arrows[currentArrow].localEulerAngles = arrowsQuiverRotation[currentArrow];
 								stickToScript.disabled = true;
 							}
 			}
@@ -920,7 +902,7 @@ public class FireButton : MonoBehaviour {
 		PausePlayAnimation(animcheck);
 		else
 		
-		PausePlayAnimatio(animcheck);		
+		ResumePlayAnimation(animcheck);		
 }
 
 
@@ -961,7 +943,7 @@ public class FireButton : MonoBehaviour {
  /// Resumes the shot at normal speed, costs one point of Playerhealth per release, and clears
  /// general after a second so the next shot starts fresh.
  /// </summary>
- public void PausePlayAnimatio (Animation animcheck)
+ public void ResumePlayAnimation (Animation animcheck)
 {
 	var check = true;
 		
@@ -1083,10 +1065,7 @@ public void generalfalse ()
 			arrows[i].parent = quiver;
 			arrows[i].localPosition = arrowsQuiverPosition[i];
 			
-							var temp =  arrowsQuiverRotation[i];
-								var temp1 = arrows[i].localRotation;
-								temp1.eulerAngles = temp;
-								arrows[i].localRotation = temp1;
+							arrows[i].localEulerAngles = arrowsQuiverRotation[i];
 		}
 	}
 
@@ -1132,10 +1111,7 @@ public void generalfalse ()
 							arrows[currentArrow].parent = quiver;
 							arrows[currentArrow].localPosition = arrowsQuiverPosition[currentArrow];
 
-								var temp =  arrowsQuiverRotation[currentArrow];
-								var temp1 = arrows[currentArrow].localRotation;
-								temp1.eulerAngles = temp;
-								arrows[currentArrow].localRotation = temp1;
+								arrows[currentArrow].localEulerAngles = arrowsQuiverRotation[currentArrow];
 								
 								tempArrowPos = arrowsQuiverPosition[currentArrow];
 							tempArrowRot = arrowsQuiverRotation[currentArrow];
@@ -1145,10 +1121,7 @@ public void generalfalse ()
 
 								arrows[currentArrow].parent = rightHand; 								
 								arrows[currentArrow].localPosition = new Vector3(-0.19f,0.04f,0.05f);
-								var temp2 =new Vector3(0.0f,4.8f,269.3f);
-								var temp3 = arrows[currentArrow].localRotation;
-								temp3.eulerAngles = temp2;
-								arrows[currentArrow].localRotation = temp3;
+								arrows[currentArrow].localEulerAngles = new Vector3(0.0f,4.8f,269.3f);
 
 								 tempposp = arrows[currentArrow].position;
 								 temprotp = arrows[currentArrow].rotation;
@@ -1186,10 +1159,7 @@ public void generalfalse ()
 								arrows[i].parent = quiver;
 								arrows[i].localPosition = arrowsQuiverPosition[i];
 
-								var temp6 =  arrowsQuiverRotation[i];
-								var temp7 = arrows[i].localRotation;
-								temp7.eulerAngles = temp6;
-								arrows[i].localRotation = temp7;
+								arrows[i].localEulerAngles = arrowsQuiverRotation[i];
 							}
 						}
 					
@@ -1200,10 +1170,7 @@ public void generalfalse ()
 						arrows[currentArrow].parent = quiver;
 						arrows[currentArrow].localPosition = arrowsQuiverPosition[currentArrow];
 
-						var temp4 =  arrowsQuiverRotation[currentArrow];
-								var temp5 = arrows[currentArrow].localRotation;
-								temp5.eulerAngles = temp4;
-								arrows[currentArrow].localRotation = temp5;
+						arrows[currentArrow].localEulerAngles = arrowsQuiverRotation[currentArrow];
 						}
 				}
 									

@@ -28,14 +28,14 @@ public class ForViberate : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Vector3 vector = transform.TransformDirection(Vector3.forward);
+		Vector3 forward = transform.TransformDirection(Vector3.forward);
 		// hit1 still holds the previous frame's hit here, for the debug lines; the 1 unit distance
 		// test below reads the distance of this frame's own raycast.
-		Vector3 lhs = hit1.point - transform.position;
-		Vector3 rhs = Vector3.Reflect(lhs, hit1.normal);
+		Vector3 toHit = hit1.point - transform.position;
+		Vector3 reflected = Vector3.Reflect(toHit, hit1.normal);
 		Debug.DrawLine(transform.position, hit1.point, Color.green);
-		Debug.DrawRay(hit1.point, rhs, Color.red);
-		if (Physics.Raycast(transform.position, vector, out hit1, 50f) && hit1.collider.tag == "fence" && !(hit1.distance >= 1f) && !GameObject.Find("ArcherPlayer").animation.IsPlaying("shoot"))
+		Debug.DrawRay(hit1.point, reflected, Color.red);
+		if (Physics.Raycast(transform.position, forward, out hit1, 50f) && hit1.collider.tag == "fence" && !(hit1.distance >= 1f) && !GameObject.Find("ArcherPlayer").animation.IsPlaying("shoot"))
 		{
 			Handheld.Vibrate();
 		}

@@ -26,14 +26,14 @@ public class HorizontalMovementScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Vector2 vector = rotateJoystick.position;
-		vector.x *= rotationSpeed.x;
-		vector.y *= rotationSpeed.y;
+		Vector2 turn = rotateJoystick.position;
+		turn.x *= rotationSpeed.x;
+		turn.y *= rotationSpeed.y;
 		// Joystick input is scaled per axis, then by frame time, so it turns at degrees per
 		// second: full deflection gives 50°/s yaw and 25°/s pitch.
-		vector *= Time.deltaTime;
-		thisTransform.Rotate(0, vector.x, 0);
+		turn *= Time.deltaTime;
+		thisTransform.Rotate(0, turn.x, 0);
 		// Pitch goes to the pivot and yaw to the body, so the body stays level.
-		cameraPivot.Rotate(-vector.y, 0, 0);
+		cameraPivot.Rotate(-turn.y, 0, 0);
 	}
 }
