@@ -44,9 +44,9 @@ if(destroyAnimals.isStag3)
 		{
 		
 			 // Faces 90 degrees left of the player heading.
-			 float whyy=(moveaway.player.transform.eulerAngles.y -90) ;
+			 float ry=(moveaway.player.transform.eulerAngles.y -90) ;
 		 Vector3 temp=stag3.transform.eulerAngles;
-		 temp.y=whyy; 
+		 temp.y=ry; 
 		 stag3.transform.eulerAngles=temp; 
 		RunAway3();
 		}

@@ -41,9 +41,9 @@ public class hitMoveDestIns4 : MonoBehaviour {
 		if(destroyAnimals.isStag44)
 		{
 			 // Faces 90 degrees left of the player heading, reset every frame.
-			 float ryy=(moveaway.player.transform.eulerAngles.y -90) ;
+			 float ry=(moveaway.player.transform.eulerAngles.y -90) ;
 		 Vector3 temp=stag4.transform.eulerAngles;
-		 temp.y=ryy;
+		 temp.y=ry;
 		 stag4.transform.eulerAngles=temp; 
 		RunAway4();
 		}

@@ -41,9 +41,9 @@ public class hitMoveDestIns5 : MonoBehaviour {
 		{
 		
 			 // Faces 90 degrees left of the player heading, reset every frame.
-			 float ryyy=(moveaway.player.transform.eulerAngles.y -90) ;
+			 float ry=(moveaway.player.transform.eulerAngles.y -90) ;
 		 Vector3 temp=stag5.transform.eulerAngles;
-		 temp.y=ryyy; 
+		 temp.y=ry; 
 		 stag5.transform.eulerAngles=temp; 
 		RunAway5();
 		}

@@ -45,9 +45,9 @@ public class moveaway : MonoBehaviour {
 	public virtual void OnTriggerEnter ( Collider other  )
 	{
 		var  y  = transform.eulerAngles.y - 120;
-		var  a  = transform.eulerAngles;
-		a.y = y;
-		transform.eulerAngles = a;
+		var  angles  = transform.eulerAngles;
+		angles.y = y;
+		transform.eulerAngles = angles;
 	}
 	
 	public virtual void idle ()
@@ -83,9 +83,9 @@ public class moveaway : MonoBehaviour {
 			if (distLimit)
 			{
 				var  y  = player.transform.eulerAngles.y;
-				var  a  = transform.eulerAngles;
-				a.y = y;
-				transform.eulerAngles = a;
+				var  angles  = transform.eulerAngles;
+				angles.y = y;
+				transform.eulerAngles = angles;
 				distLimit = false;
 			}
 			patrolB.enabled = false;
