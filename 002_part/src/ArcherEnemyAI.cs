@@ -142,10 +142,8 @@ public class ArcherEnemyAI : MonoBehaviour
 		// Start runs.
 		for (int i = 0; i < arrows.Length; i++)
 		{
-			ref Vector3 reference = ref this.arrowsQuiverPosition[i];
-			reference = arrows[i].localPosition;
-			ref Vector3 reference2 = ref this.arrowsQuiverRotation[i];
-			reference2 = arrows[i].localRotation.eulerAngles;
+			this.arrowsQuiverPosition[i] = arrows[i].localPosition;
+			this.arrowsQuiverRotation[i] = arrows[i].localRotation.eulerAngles;
 			// The layer settings do not depend on i, so they are repeated on every pass. If arrows
 			// is empty they are never set in Start, but Attack sets layer 100 itself.
 			this.model.animation[this.attackAnim1.name].layer = 100;
@@ -210,8 +208,7 @@ public class ArcherEnemyAI : MonoBehaviour
 	public virtual void ZombieHitPlayer()
 	{
 		// The integer Range leaves out 2, so each sound has half the chance.
-		int num = UnityEngine.Random.Range(0, 2);
-		if (num == 0)
+		if (UnityEngine.Random.Range(0, 2) == 0)
 		{
 			audio.PlayOneShot(this.zombieAttack1, 2);
 		}

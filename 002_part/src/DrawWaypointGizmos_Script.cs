@@ -17,12 +17,9 @@ public class DrawWaypointGizmos_Script : MonoBehaviour
 		// parent.
 		this.lastWayPoint = gameObject.transform.position;
 		Component[] componentsInChildren = gameObject.GetComponentsInChildren(typeof(Transform));
-		Component[] array = componentsInChildren;
-		int i = 0;
-		int length = array.Length;
-		for (; i < length; i++)
+		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
-			Transform child = (Transform)array[i];
+			Transform child = (Transform)componentsInChildren[i];
 			Gizmos.DrawSphere(child.position, 0.2f);
 			Gizmos.color = Color.white;
 			// lastWayPoint is reset at each pass, so each redraw begins its line at the parent.

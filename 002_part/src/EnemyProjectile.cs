@@ -106,13 +106,12 @@ public class EnemyProjectile : MonoBehaviour
 			{
 				audio.PlayOneShot(this.arrowHitPlayer, 0.5f);
 			}
-			GameObject gameObject2 = null;
 			this.gameObject.renderer.enabled = false;
 			// While enableHorse is set, the arrow is hidden and destroyed but the stag takes no
 			// damage and the count does not rise.
 			if (!FireButton.enableHorse)
 			{
-				gameObject2 = (GameObject)UnityEngine.Object.Instantiate(this.bloodPrefab, other.gameObject.transform.position + new Vector3(0, 1, 0), other.gameObject.transform.rotation);
+				UnityEngine.Object.Instantiate(this.bloodPrefab, other.gameObject.transform.position + new Vector3(0, 1, 0), other.gameObject.transform.rotation);
 				if (other.gameObject.name == "StagPrefab2(Clone)")
 				{
 					((PatrolBehaviornewlivemenu)GameObject.Find("StagPrefab2(Clone)").GetComponent(typeof(PatrolBehaviornewlivemenu))).enabled = false;
@@ -142,11 +141,10 @@ public class EnemyProjectile : MonoBehaviour
 			{
 				audio.PlayOneShot(this.arrowHitPlayer, 0.5f);
 			}
-			GameObject gameObject4 = null;
 			this.gameObject.renderer.enabled = false;
 			if (!FireButton.enableHorse)
 			{
-				gameObject4 = (GameObject)UnityEngine.Object.Instantiate(this.bloodPrefab, other.gameObject.transform.position + new Vector3(0, 1, 0), other.gameObject.transform.rotation);
+				UnityEngine.Object.Instantiate(this.bloodPrefab, other.gameObject.transform.position + new Vector3(0, 1, 0), other.gameObject.transform.rotation);
 				playerHit = true;
 				Invoke("playerHitFalse", 0.9f);
 				other.gameObject.animation.Stop("idle1");
@@ -163,11 +161,10 @@ public class EnemyProjectile : MonoBehaviour
 			{
 				audio.PlayOneShot(this.arrowHitPlayer, 0.5f);
 			}
-			GameObject gameObject6 = null;
 			this.gameObject.renderer.enabled = false;
 			if (!FireButton.enableHorse)
 			{
-				gameObject6 = (GameObject)UnityEngine.Object.Instantiate(this.bloodPrefab, other.gameObject.transform.position + new Vector3(0, 1, 0), other.gameObject.transform.rotation);
+				UnityEngine.Object.Instantiate(this.bloodPrefab, other.gameObject.transform.position + new Vector3(0, 1, 0), other.gameObject.transform.rotation);
 				playerHit = true;
 				Invoke("playerHitFalse", 0.9f);
 				other.gameObject.animation.Stop("idle1");
@@ -184,11 +181,10 @@ public class EnemyProjectile : MonoBehaviour
 			{
 				audio.PlayOneShot(this.arrowHitPlayer, 0.5f);
 			}
-			GameObject gameObject8 = null;
 			this.gameObject.renderer.enabled = false;
 			if (!FireButton.enableHorse)
 			{
-				gameObject8 = (GameObject)UnityEngine.Object.Instantiate(this.bloodPrefab, other.gameObject.transform.position + new Vector3(0, 1, 0), other.gameObject.transform.rotation);
+				UnityEngine.Object.Instantiate(this.bloodPrefab, other.gameObject.transform.position + new Vector3(0, 1, 0), other.gameObject.transform.rotation);
 				playerHit = true;
 				Invoke("playerHitFalse", 0.9f);
 				other.gameObject.animation.Stop("idle1");

@@ -999,18 +999,16 @@ public class GameController : MonoBehaviour {
 		// from 99 down to 50 at 0.4. The overlay is enabled only in the first band.
 		if(MAX_HEALTH<=225 && MAX_HEALTH>=100)
 		{
-			float temp = 0.2f;
 			Color tempColor = texBGGray.color ;
-			tempColor.a =temp;
+			tempColor.a =0.2f;
 			texBGGray.color = tempColor;
 			texBGGray.enabled = true;
 			
 		}
 		else if(MAX_HEALTH<100 && MAX_HEALTH>=50)
 		{
-			float temp = 0.4f;
 			Color tempColor = texBGGray.color ;
-			tempColor.a =temp;
+			tempColor.a =0.4f;
 			texBGGray.color = tempColor;
 		}
 		else if(MAX_HEALTH<=0)

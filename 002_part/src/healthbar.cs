@@ -36,8 +36,7 @@ public class healthbar : MonoBehaviour {
 	// Screen position is tracked only for MainMenu.count 4 to 6; for other values left
 	// and top keep earlier values.
 	if(MainMenu.count==4 || MainMenu.count==5 || MainMenu.count==6) {
-	GameObject	 go = (GameObject)gameObject;
-	target=go;
+	target=gameObject;
 	Vector3 blood = target.transform.position + new Vector3(0, target.transform.lossyScale.y, 0);
 	healthBarScreenPosition= Camera.main.WorldToScreenPoint(blood);
 	// Integer division: 50/2 gives 25, 5/2 gives 2, so the bar centres on the point with a one

@@ -31,12 +31,12 @@ public class liveMenuController : MonoBehaviour {
 	public virtual void smokeActive ()
 	{
 		// Objects tagged "1" and "2" with PatrolBehaviornew must exist at this point.
-		var  a  = (GameObject) Instantiate(dirt, dirtpos.transform.position, transform.rotation);
+		Instantiate(dirt, dirtpos.transform.position, transform.rotation);
 		((PatrolBehaviornew) GameObject.FindGameObjectWithTag("1").GetComponent(typeof(PatrolBehaviornew))).enabled = true;
 		((PatrolBehaviornew) GameObject.FindGameObjectWithTag("2").GetComponent(typeof(PatrolBehaviornew))).enabled = true;
 		// The sound plays only when the pref is exactly "True".
 		if (PlayerPrefs.GetString("MusicOn") == "True")
-			audio.PlayOneShot(fallsound, (float) 10);
+			audio.PlayOneShot(fallsound, 10f);
 	}
 	
 	public virtual void Main ()

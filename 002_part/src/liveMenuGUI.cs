@@ -29,31 +29,31 @@ public class liveMenuGUI : MonoBehaviour {
 	/// </summary>
 	public virtual void wind ()
 	{
-		audio.PlayOneShot(windaudio, (float) 2);
-		audio.PlayOneShot(WolfAudio, (float) 1);
-		audio.PlayOneShot(bearAudio, (float) 1);
-		Invoke("birds", (float) Random.Range(6, 8));
+		audio.PlayOneShot(windaudio, 2f);
+		audio.PlayOneShot(WolfAudio, 1f);
+		audio.PlayOneShot(bearAudio, 1f);
+		Invoke("birds", Random.Range(6, 8));
 	}
 	
 	public virtual void birds ()
 	{
-		audio.PlayOneShot(stagAudio, (float) 1);
-		audio.PlayOneShot(birdsaudio, (float) 2);
-		Invoke("deer", (float) Random.Range(6, 8));
+		audio.PlayOneShot(stagAudio, 1f);
+		audio.PlayOneShot(birdsaudio, 2f);
+		Invoke("deer", Random.Range(6, 8));
 	}
 	
 	public virtual void deer ()
 	{
 		audio.PlayOneShot(windaudio, 1.5f);
-		audio.PlayOneShot(lionAudio, (float) 3);
-		Invoke("neww", (float) Random.Range(6, 8));
+		audio.PlayOneShot(lionAudio, 3f);
+		Invoke("neww", Random.Range(6, 8));
 	}
 	
 	public virtual void neww ()
 	{
-		audio.PlayOneShot(windaudio, (float) 2);
-		audio.PlayOneShot(birdsaudio, (float) 1);
-		Invoke("wind", (float) Random.Range(6, 8));
+		audio.PlayOneShot(windaudio, 2f);
+		audio.PlayOneShot(birdsaudio, 1f);
+		Invoke("wind", Random.Range(6, 8));
 	}
 	
 	public virtual void Main ()

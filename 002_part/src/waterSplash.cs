@@ -64,10 +64,10 @@ public class waterSplash : MonoBehaviour
 			lastTime = Time.time;
 			// Each splash object is destroyed after 2 seconds so long stays in water do not pile
 			// up objects.
-			GameObject g = (GameObject)Instantiate(t, LeftFoot.position, LeftFoot.rotation) as GameObject;
+			GameObject g = (GameObject)Instantiate(t, LeftFoot.position, LeftFoot.rotation);
 			Destroy(g, 2);
 			
-			GameObject g1 = (GameObject)Instantiate(t, RightFoot.position, RightFoot.rotation) as GameObject;
+			GameObject g1 = (GameObject)Instantiate(t, RightFoot.position, RightFoot.rotation);
 			Destroy(g1, 2);
 			
 			// In level 5, standing in water triggers inWater two seconds later, which raises the
@@ -87,10 +87,10 @@ public class waterSplash : MonoBehaviour
 			leftfoot1 = GameObject.Find("StagPrefab1(Clone)/STAG_/STAG_ Pelvis/STAG_ Spine/STAG_ L Thigh/STAG_ L Calf/STAG_ L HorseLink/STAG_ L Foot").transform;
 			rightfoot1 = GameObject.Find("StagPrefab1(Clone)/STAG_/STAG_ Pelvis/STAG_ Spine/STAG_ Spine1/STAG_ Neck/STAG_ L Clavicle/STAG_ L UpperArm/STAG_ L Forearm/STAG_ L Hand").transform;
 
-			GameObject g = (GameObject)Instantiate(t, leftfoot1.position, leftfoot1.rotation) as GameObject;
+			GameObject g = (GameObject)Instantiate(t, leftfoot1.position, leftfoot1.rotation);
 			Destroy(g, 2);
 			
-			GameObject g1 = (GameObject)Instantiate(t, rightfoot1.position, rightfoot1.rotation) as GameObject;
+			GameObject g1 = (GameObject)Instantiate(t, rightfoot1.position, rightfoot1.rotation);
 			Destroy(g1, 2);
 
 		}
@@ -101,10 +101,10 @@ public class waterSplash : MonoBehaviour
 			leftfoot2 = GameObject.Find("StagPrefab2(Clone)/STAG_/STAG_ Pelvis/STAG_ Spine/STAG_ L Thigh/STAG_ L Calf/STAG_ L HorseLink/STAG_ L Foot").transform;
 			rightfoot2 = GameObject.Find("StagPrefab2(Clone)/STAG_/STAG_ Pelvis/STAG_ Spine/STAG_ Spine1/STAG_ Neck/STAG_ L Clavicle/STAG_ L UpperArm/STAG_ L Forearm/STAG_ L Hand").transform;
 
-			GameObject g = (GameObject)Instantiate(t, leftfoot2.position, leftfoot2.rotation) as GameObject;
+			GameObject g = (GameObject)Instantiate(t, leftfoot2.position, leftfoot2.rotation);
 			Destroy(g, 2);
 			
-			GameObject g1 = (GameObject)Instantiate(t, rightfoot2.position, rightfoot2.rotation) as GameObject;
+			GameObject g1 = (GameObject)Instantiate(t, rightfoot2.position, rightfoot2.rotation);
 			Destroy(g1, 2);
 			
 		}
@@ -114,10 +114,10 @@ public class waterSplash : MonoBehaviour
 			leftfoot3 = GameObject.Find("StagPrefab3(Clone)/STAG_/STAG_ Pelvis/STAG_ Spine/STAG_ L Thigh/STAG_ L Calf/STAG_ L HorseLink/STAG_ L Foot").transform;
 			rightfoot3 = GameObject.Find("StagPrefab3(Clone)/STAG_/STAG_ Pelvis/STAG_ Spine/STAG_ Spine1/STAG_ Neck/STAG_ L Clavicle/STAG_ L UpperArm/STAG_ L Forearm/STAG_ L Hand").transform;
 			
-			GameObject g = (GameObject)Instantiate(t, leftfoot3.position, leftfoot3.rotation) as GameObject;
+			GameObject g = (GameObject)Instantiate(t, leftfoot3.position, leftfoot3.rotation);
 			Destroy(g, 2);
 			
-			GameObject g1 = (GameObject)Instantiate(t, rightfoot3.position, rightfoot3.rotation) as GameObject;
+			GameObject g1 = (GameObject)Instantiate(t, rightfoot3.position, rightfoot3.rotation);
 			Destroy(g1, 2);
 			
 		}
@@ -127,10 +127,10 @@ public class waterSplash : MonoBehaviour
 			leftfoot4 = GameObject.Find("StagPrefab4(Clone)/STAG_/STAG_ Pelvis/STAG_ Spine/STAG_ L Thigh/STAG_ L Calf/STAG_ L HorseLink/STAG_ L Foot").transform;
 			rightfoot4 = GameObject.Find("StagPrefab4(Clone)/STAG_/STAG_ Pelvis/STAG_ Spine/STAG_ Spine1/STAG_ Neck/STAG_ L Clavicle/STAG_ L UpperArm/STAG_ L Forearm/STAG_ L Hand").transform;
 			
-			GameObject g = (GameObject)Instantiate(t, leftfoot4.position, leftfoot4.rotation) as GameObject;
+			GameObject g = (GameObject)Instantiate(t, leftfoot4.position, leftfoot4.rotation);
 			Destroy(g, 2);
 			
-			GameObject g1 = (GameObject)Instantiate(t, rightfoot4.position, rightfoot4.rotation) as GameObject;
+			GameObject g1 = (GameObject)Instantiate(t, rightfoot4.position, rightfoot4.rotation);
 			Destroy(g1, 2);
 			
 		}
@@ -140,10 +140,10 @@ public class waterSplash : MonoBehaviour
 			leftfoot5 = GameObject.Find("StagPrefab5(Clone)/STAG_/STAG_ Pelvis/STAG_ Spine/STAG_ L Thigh/STAG_ L Calf/STAG_ L HorseLink/STAG_ L Foot").transform;
 			rightfoot5 = GameObject.Find("StagPrefab5(Clone)/STAG_/STAG_ Pelvis/STAG_ Spine/STAG_ Spine1/STAG_ Neck/STAG_ L Clavicle/STAG_ L UpperArm/STAG_ L Forearm/STAG_ L Hand").transform;
 			
-			GameObject g = (GameObject)Instantiate(t, leftfoot5.position, leftfoot5.rotation) as GameObject;
+			GameObject g = (GameObject)Instantiate(t, leftfoot5.position, leftfoot5.rotation);
 			Destroy(g, 2);
 			
-			GameObject g1 = (GameObject)Instantiate(t, rightfoot5.position, rightfoot5.rotation) as GameObject;
+			GameObject g1 = (GameObject)Instantiate(t, rightfoot5.position, rightfoot5.rotation);
 			Destroy(g1, 2);
 			
 		}

@@ -14,7 +14,7 @@ public class waterSplashSeagull : MonoBehaviour {
 		// seconds.
 		if(this.gameObject.animation.IsPlaying("idle2") || this.gameObject.animation.IsPlaying("idle2"))
 		{
-			GameObject g = (GameObject)Instantiate(this.waterSplash, this.gameObject.transform.position, this.gameObject.transform.rotation) as GameObject;
+			GameObject g = (GameObject)Instantiate(this.waterSplash, this.gameObject.transform.position, this.gameObject.transform.rotation);
 			Destroy(g, 2);
 		}
 	}
