@@ -12,8 +12,8 @@ public class newBarter : MonoBehaviour
     public GameController gameController;
     public Rect rectStagImgNormal, rectStagImgHover, rectRabbitImgNormal, rectRabbitImgHover, rectQuiverImgNormal, rectQuiverImgHover, rectMilkBottleImgNormal, rectMilkBottleImgHover, rectWaterBottleImgNormal, rectWaterBottleImgHover, rectArrowImgNormal, rectArrowImgHover, rectStagImgNormal1, rectStagImgHover1, rectRabbitImgNormal1, rectRabbitImgHover1, rectQuiverImgNormal1, rectQuiverImgHover1, rectMilkBottleImgNormal1, rectMilkBottleImgHover1, rectWaterBottleImgNormal1, rectWaterBottleImgHover1,rectArrowImgNormal1,rectArrowImgHover1;
     /// <summary>
-    /// Screen size is captured once in the constructor, so every rect scales from the resolution at
-    /// creation time. A later resolution change is not picked up.
+    /// Screen size is captured once in Start, so every rect scales from the resolution at that
+    /// time. A later resolution change is not picked up.
     /// </summary>
     private float SW, SH;
     /// <summary>
