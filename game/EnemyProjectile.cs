@@ -132,8 +132,6 @@ public class EnemyProjectile : MonoBehaviour
 			}
 			UnityEngine.Object.Destroy(this.gameObject, 1f);
 		}
-		// This block and the two after it match the same name; as one else-if chain, one hit on
-		// StagPrefab6 runs only the first.
 		if (other.gameObject.name == "StagPrefab6")
 		{
 			this.gameObject.collider.enabled = false;
@@ -150,45 +148,6 @@ public class EnemyProjectile : MonoBehaviour
 				other.gameObject.animation.Stop("idle1");
 				other.gameObject.animation.Play("death");
 				stagsHit++;
-			}
-			UnityEngine.Object.Destroy(this.gameObject, 2f);
-		}
-		else if (other.gameObject.name == "StagPrefab6")
-		{
-			this.gameObject.collider.enabled = false;
-			MonoBehaviour.print("arrowHit");
-			if (!(GameController.MAX_HEALTH <= 0))
-			{
-				audio.PlayOneShot(this.arrowHitPlayer, 0.5f);
-			}
-			this.gameObject.renderer.enabled = false;
-			if (!FireButton.enableHorse)
-			{
-				UnityEngine.Object.Instantiate(this.bloodPrefab, other.gameObject.transform.position + new Vector3(0, 1, 0), other.gameObject.transform.rotation);
-				playerHit = true;
-				Invoke("playerHitFalse", 0.9f);
-				other.gameObject.animation.Stop("idle1");
-				other.gameObject.animation.Play("death");
-				stagsHit++;
-			}
-			UnityEngine.Object.Destroy(this.gameObject, 2f);
-		}
-		else if (other.gameObject.name == "StagPrefab6")
-		{
-			this.gameObject.collider.enabled = false;
-			MonoBehaviour.print("arrowHit");
-			if (!(GameController.MAX_HEALTH <= 0))
-			{
-				audio.PlayOneShot(this.arrowHitPlayer, 0.5f);
-			}
-			this.gameObject.renderer.enabled = false;
-			if (!FireButton.enableHorse)
-			{
-				UnityEngine.Object.Instantiate(this.bloodPrefab, other.gameObject.transform.position + new Vector3(0, 1, 0), other.gameObject.transform.rotation);
-				playerHit = true;
-				Invoke("playerHitFalse", 0.9f);
-				other.gameObject.animation.Stop("idle1");
-				other.gameObject.animation.Play("death");
 			}
 			UnityEngine.Object.Destroy(this.gameObject, 2f);
 		}
